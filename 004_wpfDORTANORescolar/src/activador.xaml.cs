@@ -7,7 +7,6 @@ using System.Data;
 using wpf_DORTANOR_escolar.App_Code.Cifrado;
 using Newtonsoft.Json;
 using System.Net.NetworkInformation;
-using Entities;
 using wpf_DORTANOR_escolar.App_Code.Business;
 using System.Xml.Serialization;
 using wpf_DORTANOR_escolar.App_Code.EntidadesSync;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
 using wpf_DORTANOR_escolar.App_Code.Business;
-using wpf_DORTANOR_escolar.App_Code.Utils;
 using System.Data;
 using System.Collections.Generic;
 using globalAlta;
@@ -415,9 +414,9 @@ namespace wpf_DORTANOR_escolar
             }
             else {
             
-            // The returned message is not shown. The confirmation below is displayed whatever the
+            // The result is not shown. The confirmation below is displayed whatever the
             // business layer reports.
-            string mensaje = new bsnUsuario().bajaBrigadista(objBrig);
+            bool mensaje = new bsnUsuario().bajaBrigadista(objBrig);
 
             MensajePersonalizado MsjPrs = MensajePersonalizado.getInstance();
             MsjPrs.titulo = "Baja usuario brigadista";

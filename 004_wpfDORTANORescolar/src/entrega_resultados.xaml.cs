@@ -5,15 +5,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using wpf_DORTANOR_escolar.App_Code.Exceptions;
 using wpf_DORTANOR_escolar.App_Code.Business;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
 using DataTable = System.Data.DataTable;
 using System.Runtime.InteropServices;
 using wpf_DORTANOR_escolar.App_Code;
-using wpf_DORTANOR_escolar.App_Code.Validaciones;
 using System.Data;
-using reglasNegocio;
 using wpf_DORTANOR_escolar.Reportes;
 
 namespace wpf_DORTANOR_escolar

@@ -12,14 +12,9 @@ using wpf_DORTANOR_escolar.App_Code.Entidades;
 using Microsoft.Win32;
 using wpf_DORTANOR_escolar.App_Code.EntidadesSync;
 using wpf_DORTANOR_escolar.App_Code.Business_Sync;
-using wpf_DORTANOR_escolar.App_Code.Entidades.Reportes;
 
 using wpf_DORTANOR_escolar.Reportes;
-using wpf_DORTANOR_escolar.registro;
-using wpf_DORTANOR_escolar.App_Code.Utils.Validaciones;
-using static wpf_DORTANOR_escolar.App_Code.Utils.JSONSerialization.analisis_genetico;
 using Utils;
-using static wpf_DORTANOR_escolar.App_Code.Utils.JSONSerialization.Laboratorio;
 
 namespace wpf_DORTANOR_escolar
 {

@@ -6,10 +6,7 @@ using System.Windows.Controls;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
 using Utils;
 using System.Windows.Media.Animation;
-using wpf_DORTANOR_escolar.App_Code.Aplication;
 using wpf_DORTANOR_escolar.App_Code.Business;
-using wpf_DORTANOR_escolar.App_Code.Entidades.Sincronizacion;
-using wpf_DORTANOR_escolar.App_Code.Complemento;
 
 using Newtonsoft.Json;
 

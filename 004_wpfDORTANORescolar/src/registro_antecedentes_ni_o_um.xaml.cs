@@ -8,7 +8,6 @@ using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Interop;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
-using wpf_DORTANOR_escolar.App_Code.DAO;
 
 namespace wpf_DORTANOR_escolar
 {

@@ -7,9 +7,7 @@ using System.Data;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
 using wpf_DORTANOR_escolar.App_Code.Business;
 using System.Globalization;
-using wpf_DORTANOR_escolar.App_Code.Complementos;
 using Utils;
-using wpf_DORTANOR_escolar.App_Code.Entidades.Soporte;
 
 
 namespace wpf_DORTANOR_escolar

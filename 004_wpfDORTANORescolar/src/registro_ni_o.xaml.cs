@@ -12,7 +12,6 @@ using System.Windows.Interop;
 using System.Data;
 using System.Security.Cryptography;
 using wpf_DORTANOR_escolar.App_Code.Business;
-using wpf_DORTANOR_escolar.App_Code.Utils;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
 using System.Text.RegularExpressions;
 using CURPLib;

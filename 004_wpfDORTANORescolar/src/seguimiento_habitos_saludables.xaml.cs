@@ -7,7 +7,6 @@ using System.Windows.Interop;
 using System.Runtime.InteropServices;
 using System.Data;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
-using wpf_DORTANOR_escolar.App_Code.Utilerias;
 using System.Globalization;
 using wpf_DORTANOR_escolar.App_Code.Business;
 namespace wpf_DORTANOR_escolar

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
-using wpf_DORTANOR_escolar.App_Code.Utils;
 using wpf_DORTANOR_escolar.App_Code.Business;
 using System.Data;
 using System.Windows.Controls;

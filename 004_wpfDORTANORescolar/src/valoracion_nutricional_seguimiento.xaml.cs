@@ -145,7 +145,7 @@ namespace wpf_DORTANOR_escolar
             grafica_talla_para_la_edad.FontFamily = new FontFamily("Segoe UI");
             grafica_talla_para_la_edad.Foreground = System.Windows.Media.Brushes.Black;
             var brush = new ImageBrush();
-            brush.ImageSource = new BitmapImage(new Uri(@"C:\DORTANOR_ESCOLARv1.0\DORTANORLogoMail\grafica.png", UriKind.Relative));
+            brush.ImageSource = new BitmapImage(new Uri(@"C:\DORTANOR_ESCOLARv1.0\DORTANORLogoMail\grafica.png", UriKind.Absolute));
             grafica_talla_para_la_edad.Background = brush;
         }
 
@@ -1596,11 +1596,11 @@ Prox vval: segun el semaforo =
             // the chart with no background image.
             if (niño.cveSexo == 0)
             {
-                brush.ImageSource = new BitmapImage(new Uri(@"C:\DORTANOR_ESCOLARv1.0\DORTANORLogoMail\grafica_estatura_ninos.png", UriKind.Relative));
+                brush.ImageSource = new BitmapImage(new Uri(@"C:\DORTANOR_ESCOLARv1.0\DORTANORLogoMail\grafica_estatura_ninos.png", UriKind.Absolute));
             }
             else if (niño.cveSexo == 1)
             {
-                brush.ImageSource = new BitmapImage(new Uri(@"C:\DORTANOR_ESCOLARv1.0\DORTANORLogoMail\grafica_estatura_ninas.png", UriKind.Relative));
+                brush.ImageSource = new BitmapImage(new Uri(@"C:\DORTANOR_ESCOLARv1.0\DORTANORLogoMail\grafica_estatura_ninas.png", UriKind.Absolute));
             }
             grafica_talla_para_la_edad_.Background = brush;
 

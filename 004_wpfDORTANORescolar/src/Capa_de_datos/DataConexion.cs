@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using NodoPrincipal.Configuraciones;
 
 namespace Capa_de_datos
 {

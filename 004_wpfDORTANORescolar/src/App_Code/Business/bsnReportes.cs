@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using wpf_DORTANOR_escolar.App_Code.ModelosDAL;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows;

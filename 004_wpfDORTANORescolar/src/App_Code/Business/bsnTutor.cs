@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Controls;
 using System.Text;
-using wpf_DORTANOR_escolar.App_Code.ModelosDAL;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
 using System.Data;
 using System.Data.OleDb;

@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using System.Data;
 using System.Security.Cryptography;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
-using wpf_DORTANOR_escolar.App_Code.Utils;
 using System.Windows;
 using System.Windows.Controls;
 

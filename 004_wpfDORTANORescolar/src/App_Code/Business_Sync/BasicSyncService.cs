@@ -7,7 +7,6 @@ using System.IO;
 using System.Net;
 using System.Windows;
 using System.Text;
-using Utils.Extentions;
 
 namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
 {

@@ -1,6 +1,4 @@
 using wpf_DORTANOR_escolar.App_Code.Conexiones;
-using wpf_DORTANOR_escolar.App_Code.Controller.Sync;
-using utileriaFechas.utiles;
 using System;
 using System.Collections.Generic;
 using System.Data;

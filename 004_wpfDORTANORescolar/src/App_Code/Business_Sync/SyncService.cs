@@ -8,15 +8,12 @@ using Newtonsoft.Json;
 using Model.Entities;
 using System.Net;
 using System.IO;
-using Model.frontEnd.Entities;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using wpf_DORTANOR_escolar.App_Code.Conexiones;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
 using System.Windows;
-using utilities;
 using System.Data;
-using Model.frontEnd;
 using wpf_DORTANOR_escolar.App_Code.EntidadesSync;
 
 namespace wpf_DORTANOR_escolar.App_Code.Business_Sync

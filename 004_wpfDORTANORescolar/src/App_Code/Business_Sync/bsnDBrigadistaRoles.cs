@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using wpf_DORTANOR_escolar.App_Code.Conexiones;
 using System.Data;
 using Model.Entities;
-using wpf_DORTANOR_escolar.App_Code.Utils;
 using System.Text;
 
 

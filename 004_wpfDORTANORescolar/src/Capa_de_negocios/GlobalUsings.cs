@@ -1,0 +1,2 @@
+global using Capa_de_datos;
+global using Capa_de_negocios;
