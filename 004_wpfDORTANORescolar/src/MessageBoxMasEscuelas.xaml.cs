@@ -6,6 +6,7 @@ using System.Data;
 using wpf_DORTANOR_escolar.App_Code.Cifrado;
 using wpf_DORTANOR_escolar.App_Code.Business;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
+using wpf_DORTANOR_escolar.App_Code.Conexiones;
 
 
 namespace wpf_DORTANOR_escolar
@@ -72,7 +73,7 @@ namespace wpf_DORTANOR_escolar
                          return;
                      }
 
-                     byte[] contrasenaDescencriptada = Crypto.encripta_AES(Crypto.convierteStringtoStringBase64(esc.localidad.ToUpper()), "AES_KEY_BASE64_PLACEHOLDER");
+                     byte[] contrasenaDescencriptada = Crypto.encripta_AES(Crypto.convierteStringtoStringBase64(esc.localidad.ToUpper()), variablesGlobales.claveAES);
                      string cadContrasenaOriginal = Crypto.convierteByteToBase64String(contrasenaDescencriptada);
 
                     if(cadContrasenaOriginal == usuario.Rows[0]["contrasena"].ToString()){

@@ -11,6 +11,7 @@ using wpf_DORTANOR_escolar.App_Code.Business;
 using System.Xml.Serialization;
 using wpf_DORTANOR_escolar.App_Code.EntidadesSync;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
+using wpf_DORTANOR_escolar.App_Code.Conexiones;
 
 namespace wpf_DORTANOR_escolar
 {
@@ -131,7 +132,7 @@ namespace wpf_DORTANOR_escolar
                     clave = txtCodigo.Text;
                     // Only the encrypted Base64 form of the code is sent for checking, never the
                     // typed text.
-                    byte[] arrbyte = Crypto.encripta_AES(clave, "AES_KEY_PLACEHOLDER");
+                    byte[] arrbyte = Crypto.encripta_AES(clave, variablesGlobales.claveAES);
                     string claveAcceso = Crypto.convierteByteToBase64String(arrbyte);
                     string cveEntidad = cmbEntidad.SelectedValue.ToString();
                     string cveJurisdiccion = cmbJurisdiccion.SelectedValue.ToString();

@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Interop;
 using wpf_DORTANOR_escolar.App_Code;
 using wpf_DORTANOR_escolar.App_Code.Business;
+using wpf_DORTANOR_escolar.App_Code.Conexiones;
 
 namespace wpf_DORTANOR_escolar
 {
@@ -106,8 +107,8 @@ namespace wpf_DORTANOR_escolar
 
                     if (bsnUm.umPerteneceALaJurisdiccion())
                     {
-                        byte[] bytesPass = wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.encripta_AES(wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.convierteStringtoStringBase64(this.pswContrasena.Password.Trim().ToLower()), "AES_KEY_PLACEHOLDER");
-                        if("UNIT_PASSWORD_HASH_PLACEHOLDER" == wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.convierteByteToBase64String(bytesPass))
+                        byte[] bytesPass = wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.encripta_AES(wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.convierteStringtoStringBase64(this.pswContrasena.Password.Trim().ToLower()), variablesGlobales.claveAES);
+                        if(variablesGlobales.contrasenaUnidadSalud == wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.convierteByteToBase64String(bytesPass))
                         {
                             wpf_DORTANOR_escolar.App_Code.Business.bsnUnidadSalud bsn = new wpf_DORTANOR_escolar.App_Code.Business.bsnUnidadSalud();
                             System.Data.DataTable dt;
@@ -171,7 +172,7 @@ namespace wpf_DORTANOR_escolar
                                 esc.jurisdiccion = dtUsuario.Rows[0]["descripcion"].ToString();
 
 
-                                byte[] bytesPass = wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.encripta_AES(wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.convierteStringtoStringBase64(this.pswContrasena.Password.Trim().ToUpper()), "AES_KEY_PLACEHOLDER");
+                                byte[] bytesPass = wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.encripta_AES(wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.convierteStringtoStringBase64(this.pswContrasena.Password.Trim().ToUpper()), variablesGlobales.claveAES);
                                 string passwordBase64 = wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.convierteByteToBase64String(bytesPass);
 
                                 if (passwordBase64 == dtUsuario.Rows[0]["contraseña"].ToString())
@@ -247,7 +248,7 @@ namespace wpf_DORTANOR_escolar
                                         return;
                                     }
 
-                                    byte[] bytesPass = wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.encripta_AES(wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.convierteStringtoStringBase64(this.pswContrasena.Password.Trim().ToUpper()), "AES_KEY_PLACEHOLDER");
+                                    byte[] bytesPass = wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.encripta_AES(wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.convierteStringtoStringBase64(this.pswContrasena.Password.Trim().ToUpper()), variablesGlobales.claveAES);
                                     string passwordBase64 = wpf_DORTANOR_escolar.App_Code.Cifrado.Crypto.convierteByteToBase64String(bytesPass); 
                                     if (passwordBase64 == dtUsuario.Rows[0]["contrasena"].ToString())
                                     {

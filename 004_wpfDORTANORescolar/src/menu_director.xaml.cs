@@ -11,6 +11,7 @@ namespace wpf_DORTANOR_escolar {
     using System.Windows.Interop;
     using System.Windows.Threading;
     using wpf_DORTANOR_escolar.App_Code.Business_Sync;
+    using wpf_DORTANOR_escolar.App_Code.Conexiones;
     using wpf_DORTANOR_escolar.App_Code.Entidades;
     using wpf_DORTANOR_escolar.App_Code.EntidadesSync;
     using wpf_DORTANOR_escolar.Reportes;
@@ -321,7 +322,7 @@ namespace wpf_DORTANOR_escolar {
         public static bool verificarConexionInternet() {
             try {
                 using (WebClient cliente = new WebClient()) {
-                    using (cliente.OpenRead("http://www.conexion-servicio.example")) {
+                    using (cliente.OpenRead(variablesGlobales.urlVerificaConexion)) {
                         return true;
                     }
                 }

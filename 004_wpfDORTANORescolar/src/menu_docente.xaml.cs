@@ -15,6 +15,7 @@ using System.Text;
 using System.Windows.Threading;
 using System.Windows.Controls.Primitives;
 using wpf_DORTANOR_escolar.Reportes;
+using wpf_DORTANOR_escolar.App_Code.Conexiones;
 
 namespace wpf_DORTANOR_escolar
 {
@@ -398,7 +399,7 @@ namespace wpf_DORTANOR_escolar
             {
                 using (WebClient client = new WebClient())
                 {
-                    using (var stream = client.OpenRead("http://www.servicio-nube.example"))
+                    using (var stream = client.OpenRead(variablesGlobales.urlVerificaConexion))
                     {
                         return true;
                     }

@@ -15,6 +15,7 @@ using wpf_DORTANOR_escolar.App_Code.Business_Sync;
 
 using wpf_DORTANOR_escolar.Reportes;
 using Utils;
+using wpf_DORTANOR_escolar.App_Code.Conexiones;
 
 namespace wpf_DORTANOR_escolar
 {
@@ -590,7 +591,7 @@ namespace wpf_DORTANOR_escolar
             try
             {
                 using (var client = new WebClient())
-                using (client.OpenRead("http://www.servicio-sincronizacion.example"))
+                using (client.OpenRead(variablesGlobales.urlVerificaConexion))
                 {
                     return true;
                 }

@@ -15,6 +15,7 @@ using System.Threading;
 using wpf_DORTANOR_escolar.Reportes;
 using wpf_DORTANOR_escolar.App_Code.Business_Sync;
 using System.Net;
+using wpf_DORTANOR_escolar.App_Code.Conexiones;
 
 namespace wpf_DORTANOR_escolar
 {
@@ -108,7 +109,7 @@ namespace wpf_DORTANOR_escolar
             try
             {
                 using (WebClient wclient = new WebClient())
-                using (wclient.OpenRead("http://www.servicio-sincronizacion.example"))
+                using (wclient.OpenRead(variablesGlobales.urlVerificaConexion))
                     return true;
             }
             catch (Exception error)

@@ -12,6 +12,7 @@ using wpf_DORTANOR_escolar.App_Code.Entidades;
 using wpf_DORTANOR_escolar.App_Code.EntidadesSync;
 using wpf_DORTANOR_escolar.Reportes;
 using System.Runtime.InteropServices;
+using wpf_DORTANOR_escolar.App_Code.Conexiones;
 
 namespace wpf_DORTANOR_escolar
 {
@@ -383,7 +384,7 @@ namespace wpf_DORTANOR_escolar
                 // Any exception while opening the stream, whether DNS, timeout or HTTP error, is
                 // taken as no connection.
                 using (var client = new WebClient())
-                using (var stream = client.OpenRead("http://www.connectivity-check.example"))
+                using (var stream = client.OpenRead(variablesGlobales.urlVerificaConexion))
                 {
                     return true;
                 }

@@ -9,6 +9,7 @@ using System.Windows.Input;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
 using Newtonsoft.Json;
 using System.Globalization;
+using wpf_DORTANOR_escolar.App_Code.Conexiones;
 
 namespace wpf_DORTANOR_escolar
 {
@@ -450,7 +451,7 @@ namespace wpf_DORTANOR_escolar
                         // lower-cased e-mail are escaped before going into the query string.
                         try
                         {
-                            HttpWebRequest req = (HttpWebRequest)WebRequest.Create("https://portal-certificados.example/api.php?resource=validate_cert&cert=" + Uri.EscapeDataString(brigadista.cveOperador) + "&mail=" + Uri.EscapeDataString(brigadista.email.ToLower()));
+                            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(variablesGlobales.portalCertificados + "api.php?resource=validate_cert&cert=" + Uri.EscapeDataString(brigadista.cveOperador) + "&mail=" + Uri.EscapeDataString(brigadista.email.ToLower()));
                             req.Method = "POST";
                             req.ContentType = "application/json";
                             

@@ -8,12 +8,13 @@ using System.Text;
 using wpf_DORTANOR_escolar.App_Code.Cifrado;
 using wpf_DORTANOR_escolar.App_Code.Entidades;
 using OleDb = System.Data.OleDb;
+using wpf_DORTANOR_escolar.App_Code.Conexiones;
 
 namespace wpf_DORTANOR_escolar.App_Code.Business
 {
     public class bsnUsuario : bsn
     {
-        private const string claveAES = "CLAVE_AES_PLACEHOLDER";
+        private static readonly string claveAES = variablesGlobales.claveAES;
 
         Brigadista brigadista = Brigadista.getInstance();
         Escuela esc = Escuela.getInstance();
@@ -313,7 +314,7 @@ namespace wpf_DORTANOR_escolar.App_Code.Business
             try
             {
                 MailMessage mailMessage = new MailMessage();
-                SmtpClient smtp = new SmtpClient("mail.proveedor.example");
+                SmtpClient smtp = new SmtpClient(variablesGlobales.servidorCorreo);
             
                 mailMessage.From = new MailAddress("midoescolares@proveedor.example", "DORTANOR Escolares", System.Text.Encoding.UTF8);
                 mailMessage.Subject = "Te han dado de alta como capturista de DORTANOR Escolares";
@@ -377,7 +378,7 @@ namespace wpf_DORTANOR_escolar.App_Code.Business
 
                 smtp.Port = 587;
                 smtp.UseDefaultCredentials = false;//True le pone los valores que esten registrados en el pc
-                smtp.Credentials = new System.Net.NetworkCredential("midoescolares@proveedor.example", "CONTRASENA_SMTP_PLACEHOLDER");
+                smtp.Credentials = new System.Net.NetworkCredential("midoescolares@proveedor.example", variablesGlobales.contrasenaCorreo);
                 smtp.EnableSsl = true;
                 smtp.Send(mailMessage);
             }

@@ -90,7 +90,7 @@ namespace wpf_DORTANOR_escolar.App_Code.Cifrado
 
         internal static string regresaHashPassword(string v)
         {
-            Byte[] password_cifrado = encripta_AES(convierteStringtoStringBase64(v), "BASE64_AES256_KEY_PLACEHOLDER");
+            Byte[] password_cifrado = encripta_AES(convierteStringtoStringBase64(v), wpf_DORTANOR_escolar.App_Code.Conexiones.variablesGlobales.claveAES);
             return convierteByteToBase64String(password_cifrado);
         }
 

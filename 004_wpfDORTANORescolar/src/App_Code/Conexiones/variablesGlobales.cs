@@ -1,9 +1,18 @@
+using System.Configuration;
+
 namespace wpf_DORTANOR_escolar.App_Code.Conexiones
 {
     public class variablesGlobales
     {
 
-        private static readonly string produccion = "http://www.sync-api.example/";
+        // What differs per installation comes from App.config appSettings.
+        private static readonly string produccion = ConfigurationManager.AppSettings["servidorSincronizacion"];
+        public static readonly string urlVerificaConexion = ConfigurationManager.AppSettings["urlVerificaConexion"];
+        public static readonly string portalCertificados = ConfigurationManager.AppSettings["portalCertificados"];
+        public static readonly string claveAES = ConfigurationManager.AppSettings["claveAES"];
+        public static readonly string contrasenaUnidadSalud = ConfigurationManager.AppSettings["contrasenaUnidadSalud"];
+        public static readonly string servidorCorreo = ConfigurationManager.AppSettings["servidorCorreo"];
+        public static readonly string contrasenaCorreo = ConfigurationManager.AppSettings["contrasenaCorreo"];
 
         public static readonly string wsRegDispJurisdiccion=  produccion+"activaciones/activarJurisdiccion";
         public static readonly string wsRegAcceso = produccion + "acceso/insertarAcceso";

@@ -1,0 +1,102 @@
+// Stand-in for the Jet OLE DB provider over SQLite: the connection. Only "Data Source" of the Jet
+// connection string is used (the database file; created when missing); Provider and the Jet
+// password are ignored. Each Open opens a new, unpooled SqliteConnection on that file and registers
+// what Jet SQL needs: a Unicode case-insensitive NOCASE collation (Jet compares text without regard
+// to case; JetSql adds COLLATE NOCASE to text columns), LIKE with Jet's OLE DB wildcards % and _
+// (and [..] lists; * and ? are plain characters, as in Jet through OLE DB), case-insensitive beyond
+// ASCII, jetadd/jetsub/jetcat for + - &, and a few Jet functions: Nz, Now, Date, Year, Month, Day,
+// UCase, LCase, Len, Mid (iif is SQLite's own). Foreign keys are enforced, as Jet enforces relations.
+using System.Data.Common;
+using System.Globalization;
+using System.Text;
+using System.Text.RegularExpressions;
+using Microsoft.Data.Sqlite;
+
+namespace System.Data.OleDb
+{
+    public sealed class OleDbConnection : DbConnection
+    {
+        string _connectionString = "";
+        SqliteConnection _db;
+
+        public OleDbConnection() { }
+        public OleDbConnection(string connectionString) { ConnectionString = connectionString; }
+
+        public override string ConnectionString { get => _connectionString; set => _connectionString = value ?? ""; }
+        public override string Database => "";
+        public override string DataSource =>
+            new DbConnectionStringBuilder { ConnectionString = _connectionString }.TryGetValue("Data Source", out var v) ? v as string : "";
+        public override string ServerVersion => "04.00.0000";
+        public override ConnectionState State => _db == null ? ConnectionState.Closed : ConnectionState.Open;
+
+        internal SqliteConnection Sqlite => _db;
+
+        public override void Open()
+        {
+            if (_db != null) throw new InvalidOperationException("The connection was not closed. The connection's current state is open.");
+            var file = DataSource;
+            if (string.IsNullOrWhiteSpace(file)) throw new InvalidOperationException("The connection string has no Data Source.");
+            var db = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = file, Pooling = false }.ToString());
+            db.Open();
+            Register(db);
+            using (var pragma = db.CreateCommand()) { pragma.CommandText = "PRAGMA foreign_keys = ON"; pragma.ExecuteNonQuery(); }
+            _db = db;
+        }
+
+        public override void Close() { _db?.Dispose(); _db = null; }
+        protected override void Dispose(bool disposing) { if (disposing) Close(); base.Dispose(disposing); }
+        public override void ChangeDatabase(string databaseName) => throw new NotSupportedException();
+        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) => throw new NotSupportedException();
+        protected override DbCommand CreateDbCommand() => new OleDbCommand { Connection = this };
+
+        static bool Null(object v) => v is null or DBNull;
+        static string Str(object v) => Convert.ToString(v, CultureInfo.InvariantCulture);
+        static object Date(object v, Func<DateTime, int> part) => Null(v) ? DBNull.Value : part(JetSql.ToDate(v));
+
+        static void Register(SqliteConnection db)
+        {
+            db.CreateCollation("NOCASE", (a, b) => CultureInfo.InvariantCulture.CompareInfo.Compare(a, b, CompareOptions.IgnoreCase));
+            db.CreateFunction("like", (object pattern, object value) => Null(pattern) || Null(value) ? (object)DBNull.Value
+                : Regex.IsMatch(Str(value), LikeRegex(Str(pattern)), RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant) ? 1 : 0, true);
+            db.CreateFunction("jetadd", (object a, object b) => JetSql.Add(a, b, +1), true);
+            db.CreateFunction("jetsub", (object a, object b) => JetSql.Add(a, b, -1), true);
+            db.CreateFunction("jetcat", (object[] args) => JetSql.Concat(args), true);
+            db.CreateFunction("nz", (object v) => Null(v) ? "" : v, true);
+            db.CreateFunction("nz", (object v, object other) => Null(v) ? other : v, true);
+            db.CreateFunction("now", () => DateTime.Now.ToString(JetSql.StorageFormat, CultureInfo.InvariantCulture));
+            db.CreateFunction("date", () => DateTime.Today.ToString(JetSql.StorageFormat, CultureInfo.InvariantCulture));
+            db.CreateFunction("year", (object v) => Date(v, d => d.Year), true);
+            db.CreateFunction("month", (object v) => Date(v, d => d.Month), true);
+            db.CreateFunction("day", (object v) => Date(v, d => d.Day), true);
+            db.CreateFunction("ucase", (object v) => Null(v) ? (object)DBNull.Value : Str(v).ToUpperInvariant(), true);
+            db.CreateFunction("lcase", (object v) => Null(v) ? (object)DBNull.Value : Str(v).ToLowerInvariant(), true);
+            db.CreateFunction("len", (object v) => Null(v) ? (object)DBNull.Value : Str(v).Length, true);
+            db.CreateFunction("mid", (object v, long start) => Null(v) ? DBNull.Value : Mid(Str(v), start, int.MaxValue), true);
+            db.CreateFunction("mid", (object v, long start, long length) => Null(v) ? DBNull.Value : Mid(Str(v), start, length), true);
+        }
+
+        static object Mid(string s, long start, long length) =>
+            start < 1 || start > s.Length ? "" : s.Substring((int)start - 1, (int)Math.Min(length, s.Length - start + 1));
+
+        // % (or Jet's *, which the program's brigade search uses) any run, _ one character,
+        // [abc] / [!abc] a character list; everything else literal.
+        static string LikeRegex(string pattern)
+        {
+            var sb = new StringBuilder("^");
+            for (int i = 0; i < pattern.Length; i++)
+            {
+                char c = pattern[i]; int close = c == '[' ? pattern.IndexOf(']', i + 1) : -1;
+                if (c == '%' || c == '*') sb.Append(".*");
+                else if (c == '_') sb.Append('.');
+                else if (close > i + 1)
+                {
+                    var set = pattern[(i + 1)..close];
+                    sb.Append('[').Append(set[0] == '!' ? "^" + Regex.Escape(set[1..]) : Regex.Escape(set)).Append(']');
+                    i = close;
+                }
+                else sb.Append(Regex.Escape(c.ToString()));
+            }
+            return sb.Append('$').ToString();
+        }
+    }
+}
