@@ -4,7 +4,7 @@
 //  - #date# literals (month-first like Jet, or ISO) and quoted text that is exactly a date
 //    (dd/MM/yyyy[ HH:mm[:ss]], yyyy-MM-dd[ HH:mm:ss]) become the storage text 'yyyy-MM-dd HH:mm:ss';
 //    "text" becomes 'text';
-//  - SELECT [DISTINCT] TOP n ... becomes SELECT ... LIMIT n; MOD, DISTINCTROW, TRUE (-1), FALSE (0);
+//  - SELECT [DISTINCT] TOP n ... becomes SELECT ... LIMIT n;
 //  - binary + and - become jetadd/jetsub (Jet: text + text joins, numbers add, date +/- days,
 //    date - date gives days) and & becomes jetcat; iif is SQLite's own;
 //  - CREATE TABLE: text columns get COLLATE NOCASE (replaced on each connection by a Unicode
@@ -98,14 +98,7 @@ namespace System.Data.OleDb
                         else break;
                     }
                     var w = s[start..i];
-                    list.Add(w.ToUpperInvariant() switch
-                    {
-                        "MOD" => new Node(K.Punct, "%"),
-                        "DISTINCTROW" => new Node(K.Word, "DISTINCT"),
-                        "TRUE" => new Node(K.Num, "-1"),
-                        "FALSE" => new Node(K.Num, "0"),
-                        _ => new Node(K.Word, w),
-                    });
+                    list.Add(new Node(K.Word, w));
                 }
                 else
                 {

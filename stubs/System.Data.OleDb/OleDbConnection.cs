@@ -2,10 +2,9 @@
 // connection string is used (the database file; created when missing); Provider and the Jet
 // password are ignored. Each Open opens a new, unpooled SqliteConnection on that file and registers
 // what Jet SQL needs: a Unicode case-insensitive NOCASE collation (Jet compares text without regard
-// to case; JetSql adds COLLATE NOCASE to text columns), LIKE with Jet's OLE DB wildcards % and _
-// (and [..] lists; * and ? are plain characters, as in Jet through OLE DB), case-insensitive beyond
-// ASCII, jetadd/jetsub/jetcat for + - &, and a few Jet functions: Nz, Now, Date, Year, Month, Day,
-// UCase, LCase, Len, Mid (iif is SQLite's own). Foreign keys are enforced, as Jet enforces relations.
+// to case; JetSql adds COLLATE NOCASE to text columns), LIKE with the wildcards % and _ (and *, and
+// [..] lists), case-insensitive beyond ASCII, and jetadd/jetsub/jetcat for + - & (iif is SQLite's
+// own). Foreign keys are enforced, as Jet enforces relations.
 using System.Data.Common;
 using System.Globalization;
 using System.Text;
@@ -51,7 +50,6 @@ namespace System.Data.OleDb
 
         static bool Null(object v) => v is null or DBNull;
         static string Str(object v) => Convert.ToString(v, CultureInfo.InvariantCulture);
-        static object Date(object v, Func<DateTime, int> part) => Null(v) ? DBNull.Value : part(JetSql.ToDate(v));
 
         static void Register(SqliteConnection db)
         {
@@ -61,22 +59,7 @@ namespace System.Data.OleDb
             db.CreateFunction("jetadd", (object a, object b) => JetSql.Add(a, b, +1), true);
             db.CreateFunction("jetsub", (object a, object b) => JetSql.Add(a, b, -1), true);
             db.CreateFunction("jetcat", (object[] args) => JetSql.Concat(args), true);
-            db.CreateFunction("nz", (object v) => Null(v) ? "" : v, true);
-            db.CreateFunction("nz", (object v, object other) => Null(v) ? other : v, true);
-            db.CreateFunction("now", () => DateTime.Now.ToString(JetSql.StorageFormat, CultureInfo.InvariantCulture));
-            db.CreateFunction("date", () => DateTime.Today.ToString(JetSql.StorageFormat, CultureInfo.InvariantCulture));
-            db.CreateFunction("year", (object v) => Date(v, d => d.Year), true);
-            db.CreateFunction("month", (object v) => Date(v, d => d.Month), true);
-            db.CreateFunction("day", (object v) => Date(v, d => d.Day), true);
-            db.CreateFunction("ucase", (object v) => Null(v) ? (object)DBNull.Value : Str(v).ToUpperInvariant(), true);
-            db.CreateFunction("lcase", (object v) => Null(v) ? (object)DBNull.Value : Str(v).ToLowerInvariant(), true);
-            db.CreateFunction("len", (object v) => Null(v) ? (object)DBNull.Value : Str(v).Length, true);
-            db.CreateFunction("mid", (object v, long start) => Null(v) ? DBNull.Value : Mid(Str(v), start, int.MaxValue), true);
-            db.CreateFunction("mid", (object v, long start, long length) => Null(v) ? DBNull.Value : Mid(Str(v), start, length), true);
         }
-
-        static object Mid(string s, long start, long length) =>
-            start < 1 || start > s.Length ? "" : s.Substring((int)start - 1, (int)Math.Min(length, s.Length - start + 1));
 
         // % (or Jet's *, which the program's brigade search uses) any run, _ one character,
         // [abc] / [!abc] a character list; everything else literal.
