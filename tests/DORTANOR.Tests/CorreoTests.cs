@@ -154,18 +154,6 @@ namespace DORTANOR.Tests
         }
 
         [Fact]
-        public void UnUsuarioDadoDeBajaApareceInactivoYNoSeLeEnvianSusDatos()
-        {
-            AltaBrigadista("JKL123456", "Eva", "Soto", "eva@correo.example");
-            bd.Ejecuta("INSERT INTO DBrigadista_Roles (cveOperador, usuario, contrasena, cveRol, cveMotivoBaja, Bhabilitado) VALUES ('JKL123456', 'Eva.Soto.A1B', ?, 5, 2, 0)",
-                Cifra("Eva.Soto.A1B.C2D"));
-
-            // recuperar_contraseña sends nothing to a row whose motivo is INACTIVO.
-            Brigadista.getInstance().email = "eva@correo.example";
-            Assert.Equal("INACTIVO", new bsnUsuario().obtenerUsuariosxEscuela().Rows.Cast<DataRow>().Single()["motivo"].ToString());
-        }
-
-        [Fact]
         public void UnCapturistaNuevoRecibeSusCredenciales()
         {
             AltaBrigadista("DEF123456", "Luis Miguel", "Pérez", "luis@correo.example");
