@@ -181,7 +181,8 @@ namespace wpf_DORTANOR_escolar.App_Code.Business
 
             usuario += "." + result;
 
-            return usuario;
+            //En mayúsculas, como log_in compara la contraseña tecleada (que se genera a partir del usuario)
+            return usuario.ToUpper();
         }
 
 
