@@ -931,7 +931,7 @@ namespace wpf_DORTANOR_escolar
 
             if (existePaciente > 0)
             {
-                niño.cveNino = new bsnNiño().obtieneDatosNiñoExistente(niño);
+                niño.cveNino = new bsnNiño().obtieneDatosNiñoExistente_um(niño);
                 MensajePersonalizado.reset();
                 MensajePersonalizado mp = MensajePersonalizado.getInstance();
                 mp.titulo = "Niño(a) registrado(a)";
@@ -942,7 +942,7 @@ namespace wpf_DORTANOR_escolar
                 MessageBoxDortanorCorto mb = new MessageBoxDortanorCorto();
                 mb.ShowDialog();
                 // The id is taken again from the loaded row. That value overrides the one from
-                // obtieneDatosNiñoExistente.
+                // obtieneDatosNiñoExistente_um.
                 DataTable dt = new bsnNiño().obtenerDatosNiñoExistente(niño);
                 if (dt != null)
                 {

@@ -937,5 +937,34 @@ namespace wpf_DORTANOR_escolar.App_Code.Business
             }
             return cveNino;
         }
+
+        /// <summary>
+        /// Same five-field match as existePaciente_um, across every child in DNiño: the key of the
+        /// first match, or an empty string when none match.
+        /// </summary>
+        internal string obtieneDatosNiñoExistente_um(Niño niño)
+        {
+            datacon = new DataConexion();
+            consulta = new StringBuilder();
+            consulta.Append("select d.cveNiño from DNiño d ");
+            consulta.Append("where d.nombre = @nombre ");
+            consulta.Append("and d.apaterno = @aPaterno ");
+            consulta.Append("and d.amaterno = @aMaterno ");
+            consulta.Append("and d.fecNacimiento = @fecNacimiento ");
+            consulta.Append("and d.cveEntidadNacimiento = @cveEntidadNacimiento ");
+            parametersOleDb = new OleDbParameter[5];
+            parametersOleDb[0] = new OleDbParameter("@nombre", niño.nombre);
+            parametersOleDb[1] = new OleDbParameter("@aPaterno", niño.aPaterno);
+            parametersOleDb[2] = new OleDbParameter("@aMaterno", niño.aMaterno);
+            parametersOleDb[3] = new OleDbParameter("@fecNacimiento", niño.fecNacimiento.ToString("dd/MM/yyyy"));
+            parametersOleDb[4] = new OleDbParameter("@cveEntidadNacimiento", niño.cveEntidadNacimiento);
+            sqlDT = datacon.EjecutaSPconParametros(consulta.ToString(), parametersOleDb);
+            string cveNino = string.Empty;
+            if (sqlDT.Rows.Count > 0)
+            {
+                cveNino = sqlDT.Rows[0][0].ToString();
+            }
+            return cveNino;
+        }
     }
 }
