@@ -162,7 +162,7 @@ namespace DORTANOR.Tests
 
             DataRow rol = bd.Consulta("SELECT usuario, contrasena, cveRol FROM DBrigadista_Roles WHERE cveOperador = 'DEF123456'").Rows[0];
             Assert.Equal(5, Convert.ToInt32(rol["cveRol"]));
-            Assert.Matches(@"^LuisM\.Pérez\.[A-Z0-9]{3}$", rol["usuario"].ToString());
+            Assert.Matches(@"^LUISM\.PÉREZ\.[A-Z0-9]{3}$", rol["usuario"].ToString());
             MensajeRecibido mensaje = Assert.Single(servidor.Recibidos);
             Assert.Equal(new[] { b.email }, mensaje.Para);
             string cuerpo = Cuerpo(mensaje);
