@@ -44,6 +44,7 @@ namespace DORTANOR.Tests
         private static string CreaPlantilla()
         {
             string archivo = Path.Combine(Path.GetTempPath(), "dortanor_plantilla_" + Guid.NewGuid().ToString("N") + ".mdb");
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => File.Delete(archivo);
             using (OleDbConnection con = new OleDbConnection(Cadena(archivo)))
             {
                 con.Open();
