@@ -94,8 +94,6 @@ public sealed class Server : IDisposable
     private string? _catalogPath;
     private DateTime _catalogWrite;
 
-    /// <summary>Clock used for the update stamps (truncated to whole seconds). Tests may replace it.</summary>
-    public Func<DateTime> Clock { get; set; } = () => DateTime.Now;
     /// <summary>One line per request, if set.</summary>
     public Action<string>? Log { get; set; }
     /// <summary>The base URL it listens on, ending in '/'.</summary>
@@ -297,7 +295,7 @@ public sealed class Server : IDisposable
 
     private DateTime Now()
     {
-        var t = Clock();
+        var t = DateTime.Now;
         return new DateTime(t.Ticks - t.Ticks % TimeSpan.TicksPerSecond, DateTimeKind.Unspecified);
     }
 

@@ -27,6 +27,9 @@ namespace DORTANOR.Tests
             DataConexion.oldbCon = DataConexion.oldbCon1 = Cadena(Archivo);
         }
 
+        /// <summary>Points DataConexion at this database again (a test with two devices switches between them).</summary>
+        public void Usa() { DataConexion.oldbCon = DataConexion.oldbCon1 = Cadena(Archivo); }
+
         private static string Cadena(string archivo)
         {
             return "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + archivo + "; Jet OLEDB:Database Password=prueba;";

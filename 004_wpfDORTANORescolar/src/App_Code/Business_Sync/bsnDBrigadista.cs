@@ -89,8 +89,8 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
                 // columns.
                 parametersOleDb = new OleDbParameter[15];
                 parametersOleDb[0] = new OleDbParameter(PARAM_NOMBRE, brigadista.nombre);
-                parametersOleDb[1] = new OleDbParameter(PARAM_AMATERNO, brigadista.aPaterno);
-                parametersOleDb[2] = new OleDbParameter(PARAM_APATERNO, brigadista.aMaterno);
+                parametersOleDb[1] = new OleDbParameter(PARAM_AMATERNO, brigadista.aMaterno);
+                parametersOleDb[2] = new OleDbParameter(PARAM_APATERNO, brigadista.aPaterno);
                 if (!brigadista.fecNacimiento.HasValue)
                 {
                     parametersOleDb[3] = new OleDbParameter(PARAM_FECNACIMIENTO, DBNull.Value);
@@ -281,8 +281,8 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
                 // Null text fields are stored as empty strings on insert, whereas the update
                 // passes them unchanged.
                 parametersOleDb[0] = new OleDbParameter(PARAM_NOMBRE, (brigadista.nombre == null) ? "" : brigadista.nombre);
-                parametersOleDb[1] = new OleDbParameter(PARAM_AMATERNO, (brigadista.aPaterno == null) ? "" : brigadista.aPaterno);
-                parametersOleDb[2] = new OleDbParameter(PARAM_APATERNO, (brigadista.aMaterno == null) ? "" : brigadista.aMaterno);
+                parametersOleDb[1] = new OleDbParameter(PARAM_AMATERNO, (brigadista.aMaterno == null) ? "" : brigadista.aMaterno);
+                parametersOleDb[2] = new OleDbParameter(PARAM_APATERNO, (brigadista.aPaterno == null) ? "" : brigadista.aPaterno);
                 parametersOleDb[4] = new OleDbParameter(PARAM_BPASANTE, (!brigadista.Bpasante.HasValue) ? -1 : brigadista.Bpasante);
                 // Written after index 4 but still fills slot 3, matching the fourth placeholder in
                 // the VALUES list.

@@ -298,7 +298,7 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
                 // The cast throws InvalidOperationException when fecCaptura is null. The catch
                 // then returns false.
                 parametersOleDb[14] = new OleDbParameter(PARAM_FECCAPTURA, (DateTime)tutor.fecCaptura);
-                parametersOleDb[15] = new OleDbParameter(PARAM_FECSINCRONIZACION, tutor.fecSincronizacion);
+                parametersOleDb[15] = new OleDbParameter(PARAM_FECSINCRONIZACION, (object)tutor.fecSincronizacion ?? DBNull.Value);
                 parametersOleDb[16] = new OleDbParameter(PARAM_FECACTUALIZACION, tutor.fechaActualizacion);
           
                 bool result = datacon.UpdateQueryparams(consulta.ToString(), parametersOleDb);

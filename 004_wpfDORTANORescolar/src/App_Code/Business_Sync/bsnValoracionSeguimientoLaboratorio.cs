@@ -74,10 +74,9 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
                     valoracion.sistolica = int.Parse(dtRow["sistolica"].ToString());
                     valoracion.diastolica = int.Parse(dtRow["diastolica"].ToString());
                     valoracion.rPresionArterial = int.Parse(dtRow["rPresionArterial"].ToString());
-                    // An empty lab-study date becomes DateTime's default value (year 1, January 1)
-                    // rather than null. The capture, sync and update dates below follow the same
-                    // rule.
-                    valoracion.fecEstudioLaboratorio = !string.IsNullOrEmpty(dtRow["fecEstudioLaboratorio"].ToString()) ? DateTime.Parse(dtRow["fecEstudioLaboratorio"].ToString()) : new DateTime();
+                    // An empty lab-study date (no study captured yet) stays null. An empty capture,
+                    // sync or update date below becomes DateTime's default value (year 1, January 1).
+                    valoracion.fecEstudioLaboratorio = !string.IsNullOrEmpty(dtRow["fecEstudioLaboratorio"].ToString()) ? DateTime.Parse(dtRow["fecEstudioLaboratorio"].ToString()) : (DateTime?)null;
                     valoracion.cTotal = int.Parse(dtRow["cTotal"].ToString());
                     valoracion.cLDL = int.Parse(dtRow["cLDL"].ToString());
                     valoracion.cHDL = int.Parse(dtRow["cHDL"].ToString());

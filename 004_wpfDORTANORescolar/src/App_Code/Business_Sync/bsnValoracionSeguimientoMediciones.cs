@@ -68,12 +68,11 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
                 item.riesgoICE = int.Parse(dr["riesgoICE"].ToString());
                 item.BclasifEdoNutricional = int.Parse(dr["BclasifEdoNutricional"].ToString());
                 
-                // An empty fecAgudeza becomes DateTime's default value, not null, so later checks
-                // for null on this field will see a date.
+                // An empty fecAgudeza (visual test not captured yet) stays null.
                 if (!string.IsNullOrEmpty(dr["fecAgudeza"].ToString()))
                     item.fecAgudeza = DateTime.Parse(dr["fecAgudeza"].ToString());
                 else
-                    item.fecAgudeza = new DateTime();
+                    item.fecAgudeza = null;
 
                 item.cveOjoIzq = int.Parse(dr["cveOjoIzq"].ToString());
                 item.cveOjoDer = int.Parse(dr["cveOjoDer"].ToString());
