@@ -243,7 +243,7 @@ namespace wpf_DORTANOR_escolar
                     // "Brigadista otro" revokes capture access, while a switch to Capturista
                     // emails the credentials again.
                     int cveRol = new bsnBrigadista().obtenerRolBrigadista(obtrg);
-                    obtrg.fecActualizacion = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"), "dd/MM/yyyy hh:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                    obtrg.fecActualizacion = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"), "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
                     // The email is written before any branch runs, so an address edited in the
                     // grid is saved even when the role has not changed.
                     new bsnBrigadista().actualizarCorreoElectronicoBrigadista(obtrg); // se agrega la actualizaciòn del correo_electrónico de la tabla operador
@@ -312,8 +312,8 @@ namespace wpf_DORTANOR_escolar
                     usuarios.cveMotivoBaja = -1;
                     usuarios.observaciones = string.Empty;
                     usuarios.cveEstatusSync = 1;
-                    usuarios.fecCaptura = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"), "dd/MM/yyyy hh:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
-                    usuarios.fecActualizacion = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"), "dd/MM/yyyy hh:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                    usuarios.fecCaptura = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"), "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                    usuarios.fecActualizacion = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"), "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
                     usuarios.cveUsuario = obtrg.cveOperador;
                     usuarios.clues = string.Empty;
                     if (new bsnUsuario().insertaUsuario(usuarios))
@@ -395,10 +395,8 @@ namespace wpf_DORTANOR_escolar
             // selected.
             Brigadista objBrig = (Brigadista)dgData.SelectedItem;
 
-            // Formatting the time and parsing it back drops the sub-second part. With "hh"
-            // (12-hour) and no AM/PM marker, 15:30 and 03:30 both come back as 03:30, so an
-            // afternoon time is stored as morning.
-            objBrig.fecActualizacion = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"), "dd/MM/yyyy hh:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+            // Formatting the time and parsing it back drops the sub-second part.
+            objBrig.fecActualizacion = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"), "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
 
             // Each row starts with this placeholder, set when the grid is loaded. A removal goes
             // ahead only after the coordinator has replaced it in the grid. The comparison ignores

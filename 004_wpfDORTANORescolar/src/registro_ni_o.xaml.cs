@@ -786,7 +786,7 @@ namespace wpf_DORTANOR_escolar
                     {
                         niño.cveEstatusSync = 1;
                     }
-                    niño.fecActualizacion = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"), "dd/MM/yyyy hh:mm:ss", CultureInfo.CurrentCulture);
+                    niño.fecActualizacion = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"), "dd/MM/yyyy HH:mm:ss", CultureInfo.CurrentCulture);
                     
                     if (new bsnNiño().actualizarRegistroNiño(niño))
                     {
@@ -831,7 +831,7 @@ namespace wpf_DORTANOR_escolar
             niño.cveSexo = asignaCveRdBtn(rbMujer, rbHombre);
             niño.BConsentimiento = asignaCveRdBtn(rbSiConsetimiento, rbNoConsetimiento);
             niño.curp = txtCURP.Text;
-            niño.fecActualizacion = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"), "dd/MM/yyyy hh:mm:ss", CultureInfo.CurrentCulture);
+            niño.fecActualizacion = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"), "dd/MM/yyyy HH:mm:ss", CultureInfo.CurrentCulture);
             
             niño.cveNivelEscolar = Convert.ToInt32(cmbNivelEscolar.SelectedValue) <= 0 ? -1 : Convert.ToInt32(cmbNivelEscolar.SelectedValue);
             niño.cveGradoEscolar = Convert.ToInt32(cmbGradoEscolar.SelectedValue) <= 0 ? -1 : Convert.ToInt32(cmbGradoEscolar.SelectedValue);

@@ -27,9 +27,30 @@ namespace SmtpStandIn
         public string Texto { get; internal set; }
     }
 
-    public sealed class ServidorCorreo : MessageStore, IDisposable
+    /// <summary>
+    /// The message store: it only keeps what it receives. It is not the server, because the package
+    /// disposes the store it resolves at the end of each session.
+    /// </summary>
+    internal sealed class Buzon : MessageStore
     {
-        private readonly List<MensajeRecibido> recibidos = new List<MensajeRecibido>();
+        internal readonly List<MensajeRecibido> recibidos = new List<MensajeRecibido>();
+
+        public override Task<SmtpResponse> SaveAsync(ISessionContext context, IMessageTransaction transaction, ReadOnlySequence<byte> buffer, CancellationToken cancellationToken)
+        {
+            MensajeRecibido mensaje = new MensajeRecibido
+            {
+                Usuario = context.Authentication.User,
+                Para = transaction.To.Select(m => m.User + "@" + m.Host).ToList(),
+                Texto = Encoding.UTF8.GetString(buffer.ToArray())
+            };
+            lock (recibidos) recibidos.Add(mensaje);
+            return Task.FromResult(SmtpResponse.Ok);
+        }
+    }
+
+    public sealed class ServidorCorreo : IDisposable
+    {
+        private readonly Buzon buzon = new Buzon();
         private readonly CancellationTokenSource fin = new CancellationTokenSource();
         private readonly SmtpServer.SmtpServer servidor;
         private readonly Task tarea;
@@ -51,7 +72,7 @@ namespace SmtpStandIn
                     .AuthenticationRequired().AllowUnsecureAuthentication(false))
                 .Build();
             SmtpServer.ComponentModel.ServiceProvider servicios = new SmtpServer.ComponentModel.ServiceProvider();
-            servicios.Add(this);
+            servicios.Add(buzon);
             servicios.Add(new DelegatingUserAuthenticator((u, c) => u == usuario && c == contrasena));
             servidor = new SmtpServer.SmtpServer(opciones, servicios);
             tarea = servidor.StartAsync(fin.Token);
@@ -65,19 +86,7 @@ namespace SmtpStandIn
 
         public IReadOnlyList<MensajeRecibido> Recibidos
         {
-            get { lock (recibidos) return recibidos.ToList(); }
-        }
-
-        public override Task<SmtpResponse> SaveAsync(ISessionContext context, IMessageTransaction transaction, ReadOnlySequence<byte> buffer, CancellationToken cancellationToken)
-        {
-            MensajeRecibido mensaje = new MensajeRecibido
-            {
-                Usuario = context.Authentication.User,
-                Para = transaction.To.Select(m => m.User + "@" + m.Host).ToList(),
-                Texto = Encoding.UTF8.GetString(buffer.ToArray())
-            };
-            lock (recibidos) recibidos.Add(mensaje);
-            return Task.FromResult(SmtpResponse.Ok);
+            get { lock (buzon.recibidos) return buzon.recibidos.ToList(); }
         }
 
         public void Dispose()

@@ -1675,5 +1675,36 @@ namespace wpf_DORTANOR_escolar.App_Code.Business
             }
         }
 
+        /*ACTUALIZA LA ENTREGA DE RESULTADOS DE UN REGISTRO*/
+        internal bool actualizarEntregaResultados(Entrega_Resultados resultados)
+        {
+            try
+            {
+                consulta = new StringBuilder();
+                datacon = new DataConexion();
+
+                consulta.Append("UPDATE DEntregaResultadosUM ");
+                consulta.Append("SET Basistencia = @Basistencia, cveAfiliacion = @cveAfiliacion, cveEstatusSync = @cveEstatusSync ");
+                consulta.Append("WHERE clues = @clues and cveNiño = @cveNiño and cveValoracion = @cveValoracion ");
+
+                parametersOleDb = new OleDbParameter[6];
+                parametersOleDb[0] = new OleDbParameter("@Basistencia", resultados.cveAsistencia);
+                parametersOleDb[1] = new OleDbParameter("@cveAfiliacion", resultados.cveInstitucion);
+                parametersOleDb[2] = new OleDbParameter("@cveEstatusSync", 3);
+                parametersOleDb[3] = new OleDbParameter("@clues", um.clues);
+                parametersOleDb[4] = new OleDbParameter("@cveNiño", resultados.cveNiño);
+                parametersOleDb[5] = new OleDbParameter("@cveValoracion", resultados.cveValoracion);
+
+                datacon.EjecutaSPconParametros(consulta.ToString(), parametersOleDb);
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ex.Message.ToString();
+                return false;
+            }
+        }
+
     }
 }

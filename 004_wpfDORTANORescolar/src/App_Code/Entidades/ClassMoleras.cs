@@ -1265,9 +1265,7 @@ namespace wpf_DORTANOR_escolar.App_Code.EntidadesSync
     {
         public formatoFecha2()
         {
-            // "hh" is the 12-hour clock with no AM/PM marker, so 15:30 and 03:30 on the same day
-            // both come out as "03:30:00".
-            base.DateTimeFormat = "dd/MM/yyyy hh:mm:ss";
+            base.DateTimeFormat = "dd/MM/yyyy HH:mm:ss";
         }
     }
 
