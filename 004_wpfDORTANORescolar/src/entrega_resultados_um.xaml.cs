@@ -292,7 +292,7 @@ namespace wpf_DORTANOR_escolar
                         }
                         // Only rows this call reports as updated are counted. An institution of -1
                         // is still passed through when attendance is valid.
-                        if (new bsnNiño().actualizarEntregaResultados(resultados)){
+                        if (new bsnUnidadSalud().actualizarEntregaResultados(resultados)){
                             registrosActualizados++;
                         }
                     }

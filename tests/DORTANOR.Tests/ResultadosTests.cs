@@ -126,21 +126,32 @@ namespace DORTANOR.Tests
         }
 
         [Fact]
-        public void EntregaEnUnidadSaludListaYGrabaComoLaEscuela()
+        public void EntregaEnUnidadSaludGrabaEnLaTablaDeLaUnidad()
         {
+            // U2 was also assessed at a school: its school delivery row must stay as it is.
             RegistraNiño("U1", null, 1, 3, 1, "tutor@correo.mx");
+            RegistraNiño("U2", "ESC02", 0, 3, 1, null);
+            ValoraEnEscuela("ESC02", "U2", 2, DateTime.Now);
             ValoraEnUnidad("CLUES01", "U1", 1, 2, DateTime.Now);
+            ValoraEnUnidad("CLUES01", "U2", 2, 3, DateTime.Now);
 
             DataTable dt = new bsnUnidadSalud().obtenerResultadosNiños();
-            Entrega_Resultados fila = Filas(dt).Single();
-            Assert.Equal(("U1", "-1"), (fila.cveNiño, dt.Rows[0]["Basistencia"].ToString()));
+            Assert.Equal(new[] { "U1", "U2" }, Claves(dt).OrderBy(c => c));
+            // entrega_resultados_um.btnGrabar_Click: each row's attendance and institution, then the unit's update.
+            foreach (Entrega_Resultados fila in Filas(dt))
+            {
+                (fila.cveAsistencia, fila.cveInstitucion) = fila.cveNiño == "U1" ? (0, 1) : (1, 2);
+                Assert.True(new bsnTutor().actualizarCorreoTutor(fila));
+                Assert.True(new bsnUnidadSalud().actualizarEntregaResultados(fila));
+            }
 
-            // entrega_resultados_um saves through the school's update (DEntregaResultados): the code holds
-            // no update of attendance for DEntregaResultadosUM, so the unit's next search is unchanged.
-            fila.asistencia = "No"; fila.cveAsistencia = 0; fila.cveInstitucion = 1;
-            Assert.True(new bsnTutor().actualizarCorreoTutor(fila));
-            Assert.True(new bsnNiño().actualizarEntregaResultados(fila));
-            Assert.Equal("-1", new bsnUnidadSalud().obtenerResultadosNiños().Rows[0]["Basistencia"].ToString());
+            dt = new bsnUnidadSalud().obtenerResultadosNiños();
+            Assert.Equal(("0", "1"), (Fila(dt, "U1")["Basistencia"].ToString(), Fila(dt, "U1")["cveAfiliacion"].ToString()));
+            Assert.Equal(("1", "2"), (Fila(dt, "U2")["Basistencia"].ToString(), Fila(dt, "U2")["cveAfiliacion"].ToString()));
+            Assert.All(bd.Consulta("SELECT cveEstatusSync FROM DEntregaResultadosUM WHERE cveNiño IN ('U1', 'U2')").Rows.Cast<DataRow>(),
+                r => Assert.Equal(3, Convert.ToInt32(r[0])));
+            DataRow escuela = bd.Consulta("SELECT Basistencia, cveAfiliacion, cveEstatusSync FROM DEntregaResultados WHERE cveNiño = 'U2'").Rows[0];
+            Assert.Equal("-1 -1 1", string.Join(" ", escuela.ItemArray));
         }
 
         [Fact]
