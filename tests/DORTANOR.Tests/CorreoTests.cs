@@ -129,28 +129,41 @@ namespace DORTANOR.Tests
         }
 
         [Fact]
-        public void LosDatosDeAccesoLleganAlCorreoDelUsuario()
+        public void LosDatosDeAccesoLleganAlCorreoDeCadaUsuario()
         {
             AltaBrigadista("ABC123456", "Ana", "López", "ana@correo.example");
+            AltaBrigadista("JKL123456", "Beto", "Soto", "beto@correo.example");
             bd.Ejecuta("INSERT INTO DBrigadista_Roles (cveOperador, usuario, contrasena, cveRol, cveMotivoBaja, Bhabilitado) VALUES ('ABC123456', 'Ana.López.X1Z', ?, 5, -1, 1)",
                 Cifra("Ana.López.X1Z.Q7W"));
+            bd.Ejecuta("INSERT INTO DBrigadista_Roles (cveOperador, usuario, contrasena, cveRol, cveMotivoBaja, Bhabilitado) VALUES ('JKL123456', 'Beto.Soto.K2M', ?, 5, -1, 1)",
+                Cifra("Beto.Soto.K2M.P4R"));
 
-            // recuperar_contraseña: the list filtered by e-mail, then the row's send button.
-            Brigadista.getInstance().cveOperador = "";
-            Brigadista.getInstance().email = "ana@correo.example";
-            DataRow fila = new bsnUsuario().obtenerUsuariosxEscuela().Rows.Cast<DataRow>().Single();
-            Assert.Equal("ACTIVO", fila["motivo"].ToString());
-            Brigadista brigadista = new Brigadista { nombre = fila["nombre"].ToString(), aPaterno = fila["apaterno"].ToString(), email = fila["email"].ToString() };
-            Brigadista_Roles rol = new Brigadista_Roles { usuario = fila["usuario"].ToString(), contrasena = fila["contrasena"].ToString() };
-            new bsnUsuario().enviarCorreo(brigadista, rol);
+            // recuperar_contraseña: the list filtered by e-mail, then the row's send button; two users
+            // one after the other, through the same running server.
+            foreach (string email in new[] { "ana@correo.example", "beto@correo.example" })
+            {
+                Brigadista.getInstance().cveOperador = "";
+                Brigadista.getInstance().email = email;
+                DataRow fila = new bsnUsuario().obtenerUsuariosxEscuela().Rows.Cast<DataRow>().Single();
+                Assert.Equal("ACTIVO", fila["motivo"].ToString());
+                Brigadista brigadista = new Brigadista { nombre = fila["nombre"].ToString(), aPaterno = fila["apaterno"].ToString(), email = fila["email"].ToString() };
+                Brigadista_Roles rol = new Brigadista_Roles { usuario = fila["usuario"].ToString(), contrasena = fila["contrasena"].ToString() };
+                new bsnUsuario().enviarCorreo(brigadista, rol);
+            }
 
-            MensajeRecibido mensaje = Assert.Single(servidor.Recibidos);
+            Assert.Equal(2, servidor.Recibidos.Count);
+            MensajeRecibido mensaje = servidor.Recibidos[0];
             Assert.Equal(Cuenta, mensaje.Usuario);
             Assert.Equal(new[] { "ana@correo.example" }, mensaje.Para);
             string cuerpo = Cuerpo(mensaje);
             Assert.Contains("Hola Ana López,", cuerpo);
             Assert.Contains("<b> Usuario: </b>Ana.López.X1Z\n", cuerpo);
             Assert.Contains("<b> Contraseña:  </b>Ana.López.X1Z.Q7W\n", cuerpo);
+            mensaje = servidor.Recibidos[1];
+            Assert.Equal(new[] { "beto@correo.example" }, mensaje.Para);
+            cuerpo = Cuerpo(mensaje);
+            Assert.Contains("Hola Beto Soto,", cuerpo);
+            Assert.Contains("<b> Contraseña:  </b>Beto.Soto.K2M.P4R\n", cuerpo);
         }
 
         [Fact]
