@@ -124,8 +124,7 @@ CREATE TABLE CPeriodoLactancia (
 -- Affiliation institutions; keys and texts match entrega_resultados(_um).instituciones.
 CREATE TABLE CInstitucion (
   cveInstitucion LONG NOT NULL PRIMARY KEY,
-  descripcion TEXT(100),
-  descripcion_corta TEXT(50)
+  descripcion TEXT(100)
 );
 
 -- Attendance at the delivery of results; texts match obtenerValorAsistencia ("Si"/"No").
@@ -968,17 +967,17 @@ INSERT INTO CAsistencia (cveAsistencia, descripcion) VALUES (1, 'Si');
 INSERT INTO CAsistencia (cveAsistencia, descripcion) VALUES (0, 'No');
 
 -- Keys and texts must match entrega_resultados(_um).instituciones.
-INSERT INTO CInstitucion (cveInstitucion, descripcion, descripcion_corta) VALUES (1, 'NINGUNA', 'NINGUNA');
-INSERT INTO CInstitucion (cveInstitucion, descripcion, descripcion_corta) VALUES (2, 'IMSS', 'IMSS');
-INSERT INTO CInstitucion (cveInstitucion, descripcion, descripcion_corta) VALUES (3, 'ISSSTE', 'ISSSTE');
-INSERT INTO CInstitucion (cveInstitucion, descripcion, descripcion_corta) VALUES (4, 'PEMEX', 'PEMEX');
-INSERT INTO CInstitucion (cveInstitucion, descripcion, descripcion_corta) VALUES (5, 'SEDENA', 'SEDENA');
-INSERT INTO CInstitucion (cveInstitucion, descripcion, descripcion_corta) VALUES (6, 'SEMAR', 'SEMAR');
-INSERT INTO CInstitucion (cveInstitucion, descripcion, descripcion_corta) VALUES (7, 'SEGURO POPULAR', 'SEGURO POPULAR');
-INSERT INTO CInstitucion (cveInstitucion, descripcion, descripcion_corta) VALUES (8, 'OTRA', 'OTRA');
-INSERT INTO CInstitucion (cveInstitucion, descripcion, descripcion_corta) VALUES (10, 'IMSS OPORTUNIDADES', 'IMSS OPORTUNIDADES');
-INSERT INTO CInstitucion (cveInstitucion, descripcion, descripcion_corta) VALUES (88, 'NO ESPECIFICADO', 'NO ESPECIFICADO');
-INSERT INTO CInstitucion (cveInstitucion, descripcion, descripcion_corta) VALUES (99, 'SE IGNORA', 'SE IGNORA');
+INSERT INTO CInstitucion (cveInstitucion, descripcion) VALUES (1, 'NINGUNA');
+INSERT INTO CInstitucion (cveInstitucion, descripcion) VALUES (2, 'IMSS');
+INSERT INTO CInstitucion (cveInstitucion, descripcion) VALUES (3, 'ISSSTE');
+INSERT INTO CInstitucion (cveInstitucion, descripcion) VALUES (4, 'PEMEX');
+INSERT INTO CInstitucion (cveInstitucion, descripcion) VALUES (5, 'SEDENA');
+INSERT INTO CInstitucion (cveInstitucion, descripcion) VALUES (6, 'SEMAR');
+INSERT INTO CInstitucion (cveInstitucion, descripcion) VALUES (7, 'SEGURO POPULAR');
+INSERT INTO CInstitucion (cveInstitucion, descripcion) VALUES (8, 'OTRA');
+INSERT INTO CInstitucion (cveInstitucion, descripcion) VALUES (10, 'IMSS OPORTUNIDADES');
+INSERT INTO CInstitucion (cveInstitucion, descripcion) VALUES (88, 'NO ESPECIFICADO');
+INSERT INTO CInstitucion (cveInstitucion, descripcion) VALUES (99, 'SE IGNORA');
 
 INSERT INTO CRol (cveRol, descripcion) VALUES (1, 'Responsable jurisdiccional');
 INSERT INTO CRol (cveRol, descripcion) VALUES (2, 'Coordinador de Brigada');

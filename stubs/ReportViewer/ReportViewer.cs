@@ -23,15 +23,13 @@ namespace Microsoft.Reporting.WinForms
 
         public void Refresh() { }
 
-        /// <summary>The stand-in renders no document: it returns an empty one of the asked format.</summary>
+        /// <summary>The stand-in renders no document: it returns an empty array and sets nothing.</summary>
         public byte[] Render(string format, string deviceInfo, out string mimeType, out string encoding,
             out string fileNameExtension, out string[] streams, out Warning[] warnings)
         {
-            mimeType = format == "PDF" ? "application/pdf" : "application/octet-stream";
-            encoding = null;
-            fileNameExtension = format == null ? "" : format.ToLowerInvariant();
-            streams = new string[0];
-            warnings = new Warning[0];
+            mimeType = encoding = fileNameExtension = null;
+            streams = null;
+            warnings = null;
             return new byte[0];
         }
     }

@@ -79,8 +79,8 @@ public sealed class Server : IDisposable
         ["um/obtenerResultado_um"] = (ResultadoUM, Op.Get),
     };
 
-    private static readonly string[] WatermarkFormats =
-        { "yyyy/MM/dd HH:mm:ss.fff", "yyyy/MM/dd HH:mm:ss", "yyyy-MM-ddTHH:mm:ss.fff", "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-dd HH:mm:ss" };
+    // The watermark as the client writes it (variablesGlobales.fotmatoFecha).
+    private const string WatermarkFormat = "yyyy/MM/dd HH:mm:ss.fff";
 
     // Rows in: ISO strings become dates with no zone kind. Rows out: naive ISO, no fraction, no offset.
     private static readonly JsonSerializerSettings ReadSettings = new()
@@ -92,7 +92,6 @@ public sealed class Server : IDisposable
     private HttpListener? _listener;
     private string _basePath = "/";
     private string? _catalogPath;
-    private DateTime _catalogWrite;
 
     /// <summary>One line per request, if set.</summary>
     public Action<string>? Log { get; set; }
@@ -106,8 +105,8 @@ public sealed class Server : IDisposable
         url = url.EndsWith('/') ? url : url + "/";
         _catalogPath = catalogPath == null ? null : Path.GetFullPath(catalogPath);
         if (_catalogPath != null && !File.Exists(_catalogPath)) throw new FileNotFoundException("catalogue file not found", _catalogPath);
-        LoadCatalog(throwOnError: true);
-        _basePath = new Uri(url.Replace("://*", "://any").Replace("://+", "://any")).AbsolutePath;   // wildcard prefixes are valid too
+        LoadCatalog();
+        _basePath = new Uri(url).AbsolutePath;
         _listener = new HttpListener();
         _listener.Prefixes.Add(url);
         _listener.Start();
@@ -169,7 +168,7 @@ public sealed class Server : IDisposable
             path = ctx.Request.Url!.AbsolutePath;
             if (path.StartsWith(_basePath, StringComparison.OrdinalIgnoreCase)) path = path.Substring(_basePath.Length);
             path = Uri.UnescapeDataString(path).Trim('/');
-            if (ctx.Request.HttpMethod is "GET" or "HEAD") body = "SyncServer stand-in: OK";
+            if (ctx.Request.HttpMethod == "GET") body = "SyncServer stand-in: OK";
             else if (ctx.Request.HttpMethod != "POST") (status, body) = (405, "method not allowed");
             else if (!Routes.TryGetValue(path, out var route)) (status, body) = (404, "unknown endpoint: " + path);
             else
@@ -193,7 +192,7 @@ public sealed class Server : IDisposable
             ctx.Response.StatusCode = status;
             ctx.Response.ContentType = status == 200 && body.StartsWith('{') ? "application/json; charset=utf-8" : "text/plain; charset=utf-8";
             ctx.Response.ContentLength64 = bytes.Length;
-            if (ctx.Request.HttpMethod != "HEAD") ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
             ctx.Response.Close();
         }
         catch (Exception) { /* client went away */ }
@@ -225,9 +224,8 @@ public sealed class Server : IDisposable
     /// <summary>"obtener": the stored rows of the kind whose update date is >= the watermark.</summary>
     private JArray Get(Kind kind, string? request)
     {
-        if (!DateTime.TryParseExact(request?.Trim(), WatermarkFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out var mark))
+        if (!DateTime.TryParseExact(request?.Trim(), WatermarkFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out var mark))
             throw new BadRequest("request must be a watermark yyyy/MM/dd HH:mm:ss.fff, got: " + request);
-        if (CatalogKinds.Contains(kind)) LoadCatalog(throwOnError: false);
         lock (_store)
         {
             var all = Table(kind.Name).Values.Select(r => (row: r, at: StampOf(kind, r))).ToList();
@@ -243,36 +241,21 @@ public sealed class Server : IDisposable
         }
     }
 
-    /// <summary>(Re)loads the catalogue file when it changed. Rows with no update date get the load time.</summary>
-    private void LoadCatalog(bool throwOnError)
+    /// <summary>Loads the catalogue file, once at start. Rows with no update date get the load time.</summary>
+    private void LoadCatalog()
     {
         if (_catalogPath == null) return;
-        try
+        var root = JsonConvert.DeserializeObject<JToken>(File.ReadAllText(_catalogPath), ReadSettings) as JObject
+                   ?? throw new BadRequest("catalogue must be a JSON object {\"um\":[...],\"jur\":[...],\"escuela\":[...]}");
+        var stamp = Now();
+        foreach (var kind in CatalogKinds)
         {
-            var written = File.GetLastWriteTimeUtc(_catalogPath);
-            lock (_store)
+            var table = Table(kind.Name);
+            foreach (var row in (root[kind.Name] as JArray ?? new JArray()).OfType<JObject>())
             {
-                if (written == _catalogWrite) return;
-                var root = JsonConvert.DeserializeObject<JToken>(File.ReadAllText(_catalogPath), ReadSettings) as JObject
-                           ?? throw new BadRequest("catalogue must be a JSON object {\"um\":[...],\"jur\":[...],\"escuela\":[...]}");
-                var stamp = Now();
-                var tables = new Dictionary<string, Dictionary<string, JObject>>();
-                foreach (var kind in CatalogKinds)
-                {
-                    var table = tables[kind.Name] = new Dictionary<string, JObject>();
-                    foreach (var row in (root[kind.Name] as JArray ?? new JArray()).OfType<JObject>())
-                    {
-                        if (row[kind.Stamp!] is null or { Type: JTokenType.Null }) row[kind.Stamp!] = new JValue(stamp);
-                        table[KeyOf(kind, row) ?? throw new BadRequest($"catalogue '{kind.Name}' row without {string.Join("/", kind.Keys)}")] = row;
-                    }
-                }
-                foreach (var (name, table) in tables) _store[name] = table;
-                _catalogWrite = written;
+                if (row[kind.Stamp!] is null or { Type: JTokenType.Null }) row[kind.Stamp!] = new JValue(stamp);
+                table[KeyOf(kind, row) ?? throw new BadRequest($"catalogue '{kind.Name}' row without {string.Join("/", kind.Keys)}")] = row;
             }
-        }
-        catch (Exception e) when (!throwOnError)
-        {
-            Log?.Invoke("catalogue not reloaded (kept the previous one): " + e.Message);
         }
     }
 

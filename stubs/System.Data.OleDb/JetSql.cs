@@ -1,16 +1,13 @@
 // Stand-in for the Jet OLE DB provider over SQLite: turns the Jet SQL the program sends into
 // SQLite SQL, and holds the value rules shared by the command, the reader and the SQL functions.
 //  - @name and ? placeholders become @p1, @p2, ... in order (Jet binds by position);
-//  - #date# literals (month-first like Jet, or ISO) and quoted text that is exactly a date
+//  - #date# literals (month-first, as the program writes them) and quoted text that is exactly a date
 //    (dd/MM/yyyy[ HH:mm[:ss]], yyyy-MM-dd[ HH:mm:ss]) become the storage text 'yyyy-MM-dd HH:mm:ss';
 //    "text" becomes 'text';
 //  - SELECT [DISTINCT] TOP n ... becomes SELECT ... LIMIT n;
-//  - binary + and - become jetadd/jetsub (Jet: text + text joins, numbers add, date +/- days,
-//    date - date gives days) and & becomes jetcat; iif is SQLite's own;
+//  - binary + becomes jetadd (Jet: text + text joins, numbers add); iif is SQLite's own;
 //  - CREATE TABLE: text columns get COLLATE NOCASE (replaced on each connection by a Unicode
-//    case-insensitive comparison, as Jet compares text), MEMO and other text type names without
-//    TEXT/CHAR become LONGTEXT (TEXT affinity), COUNTER/AUTOINCREMENT becomes
-//    INTEGER PRIMARY KEY AUTOINCREMENT.
+//    case-insensitive comparison, as Jet compares text), MEMO becomes LONGTEXT (TEXT affinity).
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -23,17 +20,14 @@ namespace System.Data.OleDb
         internal const string StorageFormat = "yyyy-MM-dd HH:mm:ss";
         static readonly string[] TextDates = { "d/M/yyyy", "d/M/yyyy H:mm", "d/M/yyyy H:mm:ss", "yyyy-M-d",
             "yyyy-M-d H:mm", "yyyy-M-d H:mm:ss", "yyyy-M-dTH:mm:ss", "yyyy-M-d H:mm:ss.FFFFFFF" };
-        static readonly string[] LiteralDates = { "M/d/yyyy", "M/d/yyyy H:mm", "M/d/yyyy H:mm:ss", "M/d/yyyy h:mm tt",
-            "M/d/yyyy h:mm:ss tt", "d/M/yyyy", "d/M/yyyy H:mm", "d/M/yyyy H:mm:ss", "yyyy-M-d", "yyyy-M-d H:mm:ss",
-            "yyyy/M/d", "yyyy/M/d H:mm:ss" };
+        static readonly string[] LiteralDates = { "M/d/yyyy" };
         static readonly HashSet<string> Keywords = new(StringComparer.OrdinalIgnoreCase) { "SELECT", "FROM", "WHERE",
             "AND", "OR", "NOT", "AS", "ON", "JOIN", "INNER", "LEFT", "RIGHT", "OUTER", "CROSS", "GROUP", "BY", "ORDER",
             "HAVING", "UNION", "ALL", "DISTINCT", "TOP", "LIMIT", "CASE", "WHEN", "THEN", "ELSE", "END", "IS", "LIKE",
             "IN", "BETWEEN", "SET", "VALUES", "INTO", "INSERT", "UPDATE", "DELETE", "ASC", "DESC", "CREATE", "VIEW",
             "TABLE", "INDEX", "ESCAPE", "COLLATE", "EXISTS", "PRIMARY", "KEY", "REFERENCES", "CONSTRAINT", "DEFAULT",
             "UNIQUE", "CHECK", "FOREIGN", "DROP", "ALTER", "ADD", "COLUMN", "WITH" };
-        static readonly string[] TextTypes = { "TEXT", "CHAR", "VARCHAR", "NVARCHAR", "NCHAR", "CHARACTER", "MEMO",
-            "LONGTEXT", "LONGCHAR", "NTEXT", "NOTE", "STRING", "ALPHANUMERIC" };
+        static readonly string[] TextTypes = { "TEXT", "MEMO" };
 
         enum K { Space, Word, Str, Num, Param, Punct, Group }
         sealed class Node
@@ -165,25 +159,19 @@ namespace System.Data.OleDb
 
         static int Next(List<Node> nodes, int i) { do i++; while (i < nodes.Count && nodes[i].Kind == K.Space); return i; }
 
-        // One run of operands between keywords, commas and comparisons: folds binary + - into
-        // jetadd/jetsub and & into jetcat, following Jet's precedence (* / above + -, above &).
+        // One run of operands between keywords, commas and comparisons: folds binary + into jetadd.
         static IEnumerable<Node> Operators(List<Node> segment)
         {
-            var parts = new List<List<(string op, List<Node> term)>> { new() { (null, new List<Node>()) } };
-            bool afterOperand = false, changed = false;
+            var terms = new List<List<Node>> { new List<Node>() };
+            bool afterOperand = false;
             foreach (var n in segment)
             {
-                bool binary = afterOperand && n.Kind == K.Punct && n.Text is "+" or "-" or "&";
-                if (binary && n.Text == "&") parts.Add(new() { (null, new List<Node>()) });
-                else if (binary) parts[^1].Add((n.Text, new List<Node>()));
-                else parts[^1][^1].term.Add(n);
-                changed |= binary;
-                if (n.Kind != K.Space) afterOperand = !(n.Kind == K.Punct && n.Text is "+" or "-" or "&" or "*" or "/" or "\\" or "%");
+                if (afterOperand && n.Kind == K.Punct && n.Text == "+") terms.Add(new List<Node>());
+                else terms[^1].Add(n);
+                if (n.Kind != K.Space) afterOperand = !(n.Kind == K.Punct && n.Text is "+" or "-" or "*" or "/" or "\\" or "%");
             }
-            if (!changed) return segment;
-            string Fold(List<(string op, List<Node> term)> terms) => terms.Skip(1).Aggregate(Render(terms[0].term).Trim(),
-                (acc, t) => $"jet{(t.op == "+" ? "add" : "sub")}({acc}, {Render(t.term).Trim()})");
-            var text = parts.Count == 1 ? Fold(parts[0]) : "jetcat(" + string.Join(", ", parts.Select(Fold)) + ")";
+            if (terms.Count == 1) return segment;
+            var text = terms.Skip(1).Aggregate(Render(terms[0]).Trim(), (acc, t) => $"jetadd({acc}, {Render(t).Trim()})");
             return new[] { new Node(K.Word, " " + text + " ") };
         }
 
@@ -203,10 +191,8 @@ namespace System.Data.OleDb
         {
             if (def.Count < 2 || def[1].Kind != K.Word || new[] { "CONSTRAINT", "PRIMARY", "UNIQUE", "FOREIGN", "CHECK" }.Any(def[0].Is)) return 0;
             var type = def[1]; string t = type.Text.ToUpperInvariant();
-            if (t is "COUNTER" or "AUTOINCREMENT" or "IDENTITY")
-                type.Text = def.Any(n => n.Is("PRIMARY")) ? "INTEGER" : "INTEGER PRIMARY KEY AUTOINCREMENT";
             if (!TextTypes.Contains(t) || def.Any(n => n.Is("COLLATE"))) return 0;
-            if (!t.Contains("TEXT") && !t.Contains("CHAR")) type.Text = "LONGTEXT";
+            if (t == "MEMO") type.Text = "LONGTEXT";
             var after = def.Count > 2 && def[2].Kind == K.Group ? def[2] : type;
             columns.Insert(columns.IndexOf(after) + 1, new Node(K.Word, " COLLATE NOCASE"));
             return 1;
@@ -255,23 +241,14 @@ namespace System.Data.OleDb
             _ => throw new InvalidOperationException("Data type mismatch in criteria expression."),
         };
 
-        /// <summary>Jet's + and -: text + text joins, date +/- number moves by days, date - date gives days.</summary>
-        internal static object Add(object a, object b, int sign)
+        /// <summary>Jet's +: text + text joins, numbers add.</summary>
+        internal static object Add(object a, object b)
         {
             if (a is null or DBNull || b is null or DBNull) return DBNull.Value;
-            if (sign > 0 && a is string sa && b is string sb) return sa + sb;
-            bool da = TryStoredDate(a, out var ta), db = TryStoredDate(b, out var tb);
-            if (da && db && sign < 0) return (ta - tb).TotalDays;
-            if (da != db && (da || sign > 0))
-                return (da ? ta : tb).AddDays(sign * Convert.ToDouble(Number(da ? b : a), CultureInfo.InvariantCulture))
-                    .ToString(StorageFormat, CultureInfo.InvariantCulture);
+            if (a is string sa && b is string sb) return sa + sb;
             object x = Number(a), y = Number(b);
-            if (x is long lx && y is long ly) return lx + sign * ly;
-            return Convert.ToDouble(x, CultureInfo.InvariantCulture) + sign * Convert.ToDouble(y, CultureInfo.InvariantCulture);
+            if (x is long lx && y is long ly) return lx + ly;
+            return Convert.ToDouble(x, CultureInfo.InvariantCulture) + Convert.ToDouble(y, CultureInfo.InvariantCulture);
         }
-
-        /// <summary>Jet's &amp;: joins the values as text, Null counting as empty; Null only when all are Null.</summary>
-        internal static object Concat(object[] args) => args.All(a => a is null or DBNull) ? DBNull.Value
-            : string.Concat(args.Select(a => a is null or DBNull ? "" : Convert.ToString(a, CultureInfo.InvariantCulture)));
     }
 }

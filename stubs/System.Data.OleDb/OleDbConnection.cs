@@ -3,8 +3,7 @@
 // password are ignored. Each Open opens a new, unpooled SqliteConnection on that file and registers
 // what Jet SQL needs: a Unicode case-insensitive NOCASE collation (Jet compares text without regard
 // to case; JetSql adds COLLATE NOCASE to text columns), LIKE with the wildcards % and _ (and *, and
-// [..] lists), case-insensitive beyond ASCII, and jetadd/jetsub/jetcat for + - & (iif is SQLite's
-// own). Foreign keys are enforced, as Jet enforces relations.
+// [..] lists), case-insensitive beyond ASCII, and jetadd for + (iif is SQLite's own).
 using System.Data.Common;
 using System.Globalization;
 using System.Text;
@@ -38,7 +37,6 @@ namespace System.Data.OleDb
             var db = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = file, Pooling = false }.ToString());
             db.Open();
             Register(db);
-            using (var pragma = db.CreateCommand()) { pragma.CommandText = "PRAGMA foreign_keys = ON"; pragma.ExecuteNonQuery(); }
             _db = db;
         }
 
@@ -56,9 +54,7 @@ namespace System.Data.OleDb
             db.CreateCollation("NOCASE", (a, b) => CultureInfo.InvariantCulture.CompareInfo.Compare(a, b, CompareOptions.IgnoreCase));
             db.CreateFunction("like", (object pattern, object value) => Null(pattern) || Null(value) ? (object)DBNull.Value
                 : Regex.IsMatch(Str(value), LikeRegex(Str(pattern)), RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant) ? 1 : 0, true);
-            db.CreateFunction("jetadd", (object a, object b) => JetSql.Add(a, b, +1), true);
-            db.CreateFunction("jetsub", (object a, object b) => JetSql.Add(a, b, -1), true);
-            db.CreateFunction("jetcat", (object[] args) => JetSql.Concat(args), true);
+            db.CreateFunction("jetadd", (object a, object b) => JetSql.Add(a, b), true);
         }
 
         // % (or Jet's *, which the program's brigade search uses) any run, _ one character,

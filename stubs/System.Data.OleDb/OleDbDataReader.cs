@@ -1,10 +1,7 @@
 // Stand-in for the Jet OLE DB provider over SQLite: the data reader. It reads the whole first
 // result at once and hands values back with the .NET types Jet gives:
 //  - a column that is a plain column reference (also through a view) gets its type from the
-//    declared type: DATETIME/DATE/TIME -> DateTime, LONG/INTEGER/INT/COUNTER -> Int32,
-//    SHORT/SMALLINT -> Int16, BYTE/TINYINT -> Byte, DOUBLE/FLOAT/NUMBER -> Double,
-//    SINGLE/REAL -> Single, CURRENCY/MONEY/DECIMAL/NUMERIC -> Decimal, BIT/YESNO/LOGICAL -> Boolean,
-//    binary types -> byte[], text types (TEXT, MEMO, CHAR...) and any other name -> String;
+//    declared type: DATETIME -> DateTime, LONG -> Int32, DOUBLE -> Double, TEXT and MEMO -> String;
 //  - an expression (COUNT, MAX, iif, +, ...) gets its type from its values: whole numbers -> Int32
 //    (Int64 if one does not fit), numbers with a fraction -> Double, storage dates
 //    'yyyy-MM-dd HH:mm:ss' -> DateTime, any other text -> String (numbers then as text);
@@ -58,15 +55,9 @@ namespace System.Data.OleDb
 
         static Type DeclaredType(string name) => name switch
         {
-            "DATETIME" or "DATE" or "TIME" or "TIMESTAMP" => typeof(DateTime),
-            "LONG" or "INTEGER" or "INT" or "INTEGER4" or "COUNTER" or "AUTOINCREMENT" => typeof(int),
-            "SHORT" or "SMALLINT" or "INTEGER2" => typeof(short),
-            "BYTE" or "TINYINT" or "INTEGER1" => typeof(byte),
-            "DOUBLE" or "FLOAT" or "FLOAT8" or "NUMBER" or "IEEEDOUBLE" => typeof(double),
-            "SINGLE" or "REAL" or "FLOAT4" or "IEEESINGLE" => typeof(float),
-            "CURRENCY" or "MONEY" or "DECIMAL" or "NUMERIC" or "DEC" => typeof(decimal),
-            "BIT" or "YESNO" or "LOGICAL" or "LOGICAL1" or "BOOLEAN" => typeof(bool),
-            "BINARY" or "VARBINARY" or "LONGBINARY" or "OLEOBJECT" or "GENERAL" or "IMAGE" or "BLOB" => typeof(byte[]),
+            "DATETIME" => typeof(DateTime),
+            "LONG" => typeof(int),
+            "DOUBLE" => typeof(double),
             _ => typeof(string),
         };
 
@@ -81,7 +72,6 @@ namespace System.Data.OleDb
         static object Convert(object v, Type type) =>
             v is DBNull || v.GetType() == type ? v
             : type == typeof(DateTime) ? JetSql.ToDate(v)
-            : type == typeof(bool) ? System.Convert.ToDouble(v, CultureInfo.InvariantCulture) != 0
             : System.Convert.ChangeType(v, type, CultureInfo.InvariantCulture);
 
         object Current(int i) => _row >= 0 && _row < _rows.Count ? _rows[_row][i] : throw new InvalidOperationException("No data exists for the row/column.");
