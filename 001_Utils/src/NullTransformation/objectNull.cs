@@ -6,7 +6,7 @@ namespace Utils.NullTransformation {
         //DEVUELVE DBNull EN CASO DE QUE LA VARIABLE SEA -1
         static public Object nulos(int? param)
         {
-            if (param == -1)
+            if (param == null || param == -1)
                 return DBNull.Value;
             else
                 return param.Value;
@@ -43,7 +43,7 @@ namespace Utils.NullTransformation {
         //DEVUELVE DBNull EN CASO DE QUE LA VARIABLE SEA -1
         static public Object nulos(double? param)
         {
-            if (param == -1)
+            if (param == null || param == -1)
                 return DBNull.Value;
             else
                 return param;
