@@ -193,13 +193,13 @@ namespace Utils.Security {
 
             string container = "ContenedorRSA";
 
-            rsa = new RSACryptoServiceProvider(cspParams);
+            RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(cspParams);
 
             cspParams = new CspParameters(1);
             cspParams.Flags = CspProviderFlags.UseDefaultKeyContainer;
             cspParams.KeyContainerName = container;
 
-            StreamReader srSesion = new StreamReader(this.public_key);
+            StreamReader srSesion = new StreamReader(this.private_key);
             string strKey = srSesion.ReadToEnd();
 
             rsa.FromXmlString(strKey);
@@ -221,7 +221,7 @@ namespace Utils.Security {
 
             string container = "ContenedorRSA";
 
-            rsa = new RSACryptoServiceProvider(cspParams);
+            RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(cspParams);
 
             cspParams = new CspParameters(1);
             cspParams.Flags = CspProviderFlags.UseDefaultKeyContainer;
