@@ -250,7 +250,9 @@ namespace utileriaFechas
         static public bool validaFecha2(String fecha)
         {
             // Position 4 must be the separator, so the input must have at least 8 characters; a
-            // shorter string makes Substring throw instead of returning false.
+            // shorter string returns false.
+            if (fecha.Length < 8)
+                return false;
             if (fecha.Substring(4, 1) != "-")
                 return false;
             if (fecha.Substring(7, 1) != "-")
@@ -270,6 +272,8 @@ namespace utileriaFechas
         static public bool validaFecha3(String fecha)
         {
             // This follows the same rules as validaFecha2 but uses "/" as the separator.
+            if (fecha.Length < 8)
+                return false;
             if (fecha.Substring(4, 1) != "/")
                 return false;
             if (fecha.Substring(7, 1) != "/")
