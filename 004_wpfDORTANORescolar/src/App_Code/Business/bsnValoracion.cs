@@ -623,7 +623,7 @@ namespace wpf_DORTANOR_escolar.App_Code.Business
         }
 
         /// <summary>
-        /// Counts DValoracion rows joined to themselves on child and screening key. The key is
+        /// Counts DValoracion rows joined to DValoracionSeguimiento on child and screening key. The key is
         /// trimmed here, unlike in the other lookups.
         /// </summary>
         internal bool niñoTieneAlMenosUnaValoracionConSeguimiento(Niño niño)
@@ -631,7 +631,7 @@ namespace wpf_DORTANOR_escolar.App_Code.Business
             datacon = new DataConexion();
             consulta = new StringBuilder();
             consulta.Append("SELECT count(s.cveNiño) ");
-            consulta.Append("FROM DValoracion v inner join DValoracion s on v.cveNiño = s.cveNiño and v.cveValoracion = s.cveValoracion ");
+            consulta.Append("FROM DValoracion v inner join DValoracionSeguimiento s on v.cveNiño = s.cveNiño and v.cveValoracion = s.cveValoracion ");
             consulta.Append("WHERE s.cveNiño = @cveNiño");
 
             parametersOleDb = new OleDbParameter[1];
