@@ -358,10 +358,9 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
                     dtutor.cveEntidadNacimiento = short.Parse(reader[COL_CVEENTIDADNACIMIENTOE].ToString());
                 if (reader[COL_CVESEXO] != null && !reader[COL_CVESEXO].ToString().Equals(""))
                     dtutor.cveSexo = short.Parse(reader[COL_CVESEXO].ToString());
-                // Unlike the two codes above, cveParentesco is parsed without an empty check. A
-                // row with no value throws FormatException, which makes obtenerTutoresSubir return
-                // null.
-                dtutor.cveParentesco = short.Parse(reader[COL_CVEPARENTESCO].ToString());
+                // Like the two codes above, cveParentesco stays unset when the column is empty.
+                if (reader[COL_CVEPARENTESCO] != null && !reader[COL_CVEPARENTESCO].ToString().Equals(""))
+                    dtutor.cveParentesco = short.Parse(reader[COL_CVEPARENTESCO].ToString());
                 dtutors.Add(dtutor);
             }
             return dtutors;
