@@ -28,22 +28,24 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
             catch (Exception ex)
             {
                 var error = ex.Message.ToString();
-                // Callers get null, not an empty list, when the query or any row conversion fails.
-                // A single unparseable row therefore drops the whole batch.
+                // Callers get null, not an empty list, when the query fails.
+                // An unparseable row is skipped and the remaining rows are still returned.
                 return null;
             }
             return valoraciones;
         }
         /// <summary>
         /// Maps every row to an entity. The numeric columns are parsed from their text form with
-        /// the current culture, so an empty or NULL numeric column makes the parse throw, and the
-        /// exception reaches the caller's catch.
+        /// the current culture, so an empty or NULL numeric column makes the parse throw, and that
+        /// row is left out of the result while the other rows are still mapped.
         /// </summary>
         private List<Ent_ValoracionSeguimientoMediciones> TransformaValoracion(DataTable sqlDT)
         {
             List<Ent_ValoracionSeguimientoMediciones> lista_valoraciones = new List<Ent_ValoracionSeguimientoMediciones>();
             foreach (DataRow dr in sqlDT.Rows)
             {
+                try
+                {
                 Ent_ValoracionSeguimientoMediciones item = new Ent_ValoracionSeguimientoMediciones();
                 item.clues = dr["clues"].ToString();
                 item.cveNiño = dr["cveNiño"].ToString();
@@ -100,6 +102,11 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
                     item.fecActualizacion = DateTime.Parse(dr["fecActualizacion"].ToString());
 
                 lista_valoraciones.Add(item);
+                }
+                catch (Exception ex)
+                {
+                    var error = ex.Message.ToString();
+                }
             }
             return lista_valoraciones;
         }
