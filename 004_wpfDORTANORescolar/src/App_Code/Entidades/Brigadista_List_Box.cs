@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace wpf_DORTANOR_escolar.App_Code.Entidades
 {
-    public class Brigadista_List_Box
+    public class Brigadista_List_Box : INotifyPropertyChanged
     {
         public string nombre_brigadista;
         public string cveOperador;
