@@ -31,13 +31,12 @@ namespace Capa_de_datos
 
         public string Ejecutar(string sQuery)
         {
-            // SqlConnection is given the Jet string, which carries a Provider keyword that
-            // SqlClient rejects, so this construction throws before the try block.
-            SqlConnection con = new SqlConnection(oldbCon);
+            // The Jet string carries a Provider keyword, so it is opened through OleDbConnection.
+            OleDbConnection con = new OleDbConnection(oldbCon);
             try
             {
                 string numRegRegistrados;
-                SqlCommand cInsert = new SqlCommand(sQuery, con);
+                OleDbCommand cInsert = new OleDbCommand(sQuery, con);
                 con.Open();
                 // ExecuteNonQuery returns the affected row count, or -1 for statements that report
                 // none; the caller gets it as text.
@@ -126,11 +125,11 @@ namespace Capa_de_datos
         /// </summary>
         public DataSet TraeDatosQueryDataSet(string sQuery)
         {
-            SqlConnection con = new SqlConnection(oldbCon);
+            OleDbConnection con = new OleDbConnection(oldbCon);
             try
             {
                 DataSet ds = new DataSet("DS");
-                SqlDataAdapter da = new SqlDataAdapter(sQuery, con);
+                OleDbDataAdapter da = new OleDbDataAdapter(sQuery, con);
                 da.Fill(ds, "TablaFuente");                
                 return ds; 
             }
@@ -159,9 +158,9 @@ namespace Capa_de_datos
 
                 foreach (SqlParameter parameter in Parameters)
                 {
-                    // OleDbParameterCollection accepts only OleDbParameter objects, so adding a
-                    // SqlParameter here throws.
-                    cmd.Parameters.Add(parameter);
+                    // OleDbParameterCollection accepts only OleDbParameter objects, so each
+                    // SqlParameter's name and value are copied into one.
+                    cmd.Parameters.AddWithValue(parameter.ParameterName, parameter.Value);
                 }
 
                 // Ejecutamos
