@@ -112,8 +112,8 @@ namespace wpf_DORTANOR_escolar.Reportes
         }
 
         /// <summary>
-        /// Emails the current report as a PDF to the guardian. Exceptions are swallowed, so
-        /// failures go unreported.
+        /// Emails the current report as a PDF to the guardian. Failures are shown to the user
+        /// in a message box.
         /// </summary>
         internal void enviarCorreo(string fecValoracion, string nombre)
         {
@@ -197,7 +197,7 @@ namespace wpf_DORTANOR_escolar.Reportes
             }
             catch (Exception e)
             {
-                e.Message.ToString();
+                MessageBox.Show(e.Message);
             }
 
         }
