@@ -114,10 +114,10 @@ namespace wpf_DORTANOR_escolar
                 if (!String.IsNullOrEmpty(nombre_brigada))
                 {
                     consulta.Append(" AND nombre_brigada Like @nombre_brigada");
-                    // The asterisks turn the match into a substring search in the Access LIKE
-                    // syntax this SQL uses. For example, "roja" matches any brigade name
+                    // The percent signs turn the match into a substring search in the ANSI LIKE
+                    // syntax that OLE DB uses. For example, "roja" matches any brigade name
                     // containing "roja".
-                    parametros.Add(new System.Data.OleDb.OleDbParameter("@nombre_brigada", "*" + nombre_brigada + "*"));
+                    parametros.Add(new System.Data.OleDb.OleDbParameter("@nombre_brigada", "%" + nombre_brigada + "%"));
                 }
                 parametersOleDb = parametros.ToArray();
                 sqlDT = datacon.EjecutaSPconParametros(consulta.ToString(), parametersOleDb);
