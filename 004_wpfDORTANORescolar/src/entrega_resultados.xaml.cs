@@ -337,17 +337,15 @@ namespace wpf_DORTANOR_escolar
 
             string nombre_niño = string.Empty;
 
-            // Saving walks the rows shown in the grid, not listaResultados. ContainerFromItem
-            // returns null for rows that have no generated container, such as rows scrolled out of
-            // view under virtualization. Then row.DataContext throws, the catch swallows it, and
-            // fila stays an empty instance whose null cveNiño skips the save for that child.
+            // Saving walks the grid's items and reads each bound item directly, so rows that have
+            // no generated container, such as rows scrolled out of view under virtualization, are
+            // saved too.
             foreach (var item in dataGridBusqueda.Items)
             {
-                DataGridRow row = (DataGridRow)dataGridBusqueda.ItemContainerGenerator.ContainerFromItem(item);
                 Entrega_Resultados fila = new Entrega_Resultados();
                 try
                 {
-                    fila = (Entrega_Resultados)row.DataContext;
+                    fila = (Entrega_Resultados)item;
                 }
                 catch (Exception ex)
                 {
@@ -364,10 +362,9 @@ namespace wpf_DORTANOR_escolar
                     if (fila.cveAsistencia > -1 && fila.cveAsistencia < 2)
                     {
                         fila.cveInstitucion = obtenerValorInstitucion(fila.institucion);
-                        // email is never empty here. cargarEntregaResultados turns a blank value
-                        // into "Sin email", so that text is passed on to actualizarCorreoTutor
-                        // like any other address.
-                        if (!string.IsNullOrEmpty(fila.email))
+                        // cargarEntregaResultados turns a blank value into "Sin email", so that
+                        // placeholder is not passed on to actualizarCorreoTutor.
+                        if (!string.IsNullOrEmpty(fila.email) && fila.email != "Sin email")
                         {
                             new bsnTutor().actualizarCorreoTutor(fila);
                         }
@@ -443,12 +440,17 @@ namespace wpf_DORTANOR_escolar
         }
 
         /// <summary>
-        /// Reads the grid's selected item, not the row whose button was clicked. With nothing
-        /// selected, row is null and the next line throws.
+        /// Reads the row whose button was clicked, or the grid's selected item otherwise. With
+        /// neither available, nothing is printed.
         /// </summary>
         private void btnImprimir_Click(object sender, RoutedEventArgs e)
         {
-            var row = (Entrega_Resultados)dataGridBusqueda.SelectedItem;
+            FrameworkElement boton = sender as FrameworkElement;
+            var row = (boton != null ? boton.DataContext as Entrega_Resultados : null) ?? dataGridBusqueda.SelectedItem as Entrega_Resultados;
+            if (row == null)
+            {
+                return;
+            }
             // The report reads the child and the tutor e-mail from the shared Niño instance. It
             // must be filled before the report window opens.
             niño.cveNino = row.cveNiño;
