@@ -266,11 +266,10 @@ namespace wpf_DORTANOR_escolar
             string pesoActual = string.Empty;
             foreach (var item in dataGridBusqueda.Items)
             {
-                DataGridRow row = (DataGridRow)dataGridBusqueda.ItemContainerGenerator.ContainerFromItem(item);
                 Entrega_Resultados resultados = new Entrega_Resultados();
                 try
                 {
-                    resultados = (Entrega_Resultados)row.DataContext;
+                    resultados = (Entrega_Resultados)item;
                 }
                 catch (Exception ex) {
                     ex.Message.ToString();
@@ -352,9 +351,11 @@ namespace wpf_DORTANOR_escolar
 
         private void btnImprimir_Click(object sender, RoutedEventArgs e)
         {
-            Entrega_Resultados seleccionado = (Entrega_Resultados)dataGridBusqueda.SelectedItem;
-            // The selected row is handed to the report through the shared Niño instance. These
-            // fields must be set before the report window is created.
+            FrameworkElement boton = sender as FrameworkElement;
+            Entrega_Resultados seleccionado = (boton != null ? boton.DataContext as Entrega_Resultados : null) ?? dataGridBusqueda.SelectedItem as Entrega_Resultados;
+            if (seleccionado == null) return;
+            // The clicked row, or else the selected one, is handed to the report through the shared
+            // Niño instance. These fields must be set before the report window is created.
             niño.cveNino = seleccionado.cveNiño;
             niño.cveValoracion = seleccionado.cveValoracion;
             // A new Tutor is created each time, so only the email of the current selection is
@@ -374,7 +375,8 @@ namespace wpf_DORTANOR_escolar
 
         private void btn_enviar_resultado_Click(object sender, RoutedEventArgs e)
         {
-            Entrega_Resultados seleccionado = (Entrega_Resultados)dataGridBusqueda.SelectedItem;
+            Entrega_Resultados seleccionado = dataGridBusqueda.SelectedItem as Entrega_Resultados;
+            if (seleccionado == null) return;
             niño.cveNino = seleccionado.cveNiño;
             niño.cveValoracion = seleccionado.cveValoracion;
             niño.objTutor = new Tutor();
