@@ -149,7 +149,7 @@ namespace wpf_DORTANOR_escolar
             }
             catch (Exception ex)
             {
-                ex.Message.ToString();
+                MessageBox.Show(ex.Message, "Restauración no realizada", MessageBoxButton.OK, MessageBoxImage.Error);
             }
 
         }
@@ -175,9 +175,10 @@ namespace wpf_DORTANOR_escolar
                 string nombre = dr["nombre"].ToString();
                 string apaterno = dr["apaterno"].ToString();
                 string curp = dr["curp"].ToString();
-                // An empty or unparsable birth date throws here and ends the loop. Rows already
-                // processed keep their new keys.
-                DateTime fechanac = DateTime.Parse(dr["fecNacimiento"].ToString());
+                // A row with an empty or unparsable birth date is skipped and keeps its current key.
+                DateTime fechanac;
+                if (!DateTime.TryParse(dr["fecNacimiento"].ToString(), out fechanac))
+                    continue;
                 // The date is appended using the current culture's DateTime.ToString format, so
                 // the same child gets a different key on a machine with other regional settings.
                 // The CURP is not part of the hashed text.
