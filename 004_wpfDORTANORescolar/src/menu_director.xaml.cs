@@ -75,12 +75,16 @@ namespace wpf_DORTANOR_escolar {
         /// </summary>
         private void informacionPendiente() {
             while (true) {
-                bool hayConexion = verificarConexionInternet();
-                bool hayPendientes = new bsnSincronizar().informacionPendientePorSubirBrigadas();
-                if (hayConexion) {
-                    viewModelBase.onConection = hayPendientes ? "3" : "1";
-                } else {
-                    viewModelBase.onConection = hayPendientes ? "4" : "2";
+                try {
+                    bool hayConexion = verificarConexionInternet();
+                    bool hayPendientes = new bsnSincronizar().informacionPendientePorSubirBrigadas();
+                    if (hayConexion) {
+                        viewModelBase.onConection = hayPendientes ? "3" : "1";
+                    } else {
+                        viewModelBase.onConection = hayPendientes ? "4" : "2";
+                    }
+                } catch (Exception ex) {
+                    ex.Message.ToString();
                 }
                 Thread.Sleep(1000);
             }
@@ -212,21 +216,25 @@ namespace wpf_DORTANOR_escolar {
         /// MessageBox, never to window controls.
         /// </summary>
         private void Sincronizar() {
-            s.fecSincronizacion = DateTime.Now;
-            SyncService servicio = new SyncService();
-            servicio.ProcesosSync();
-            mensaje.Clear();
-            if (!new bsnSincronizar().informacionPendientePorSubirBrigadas()) {
-                mensaje.Append("Se realizó exitosamente el proceso de sincronización, con el siguiente resultado: \n");
-                mensaje.Append("\n - Se subió información de ").Append(s.brigadistaEnviados.ToString()).Append(" brigadistas y/o brigadas.");
-            } else {
-                mensaje.Append("Se realizó exitosamente el proceso de sincronización, con el siguiente resultado: \n");
-                mensaje.Append("\n - Se subió información de ").Append(s.brigadistaEnviados.ToString()).Append(" brigadistas y/o brigadas.");
+            try {
+                s.fecSincronizacion = DateTime.Now;
+                SyncService servicio = new SyncService();
+                servicio.ProcesosSync();
+                mensaje.Clear();
+                if (!new bsnSincronizar().informacionPendientePorSubirBrigadas()) {
+                    mensaje.Append("Se realizó exitosamente el proceso de sincronización, con el siguiente resultado: \n");
+                    mensaje.Append("\n - Se subió información de ").Append(s.brigadistaEnviados.ToString()).Append(" brigadistas y/o brigadas.");
+                } else {
+                    mensaje.Append("Se realizó exitosamente el proceso de sincronización, con el siguiente resultado: \n");
+                    mensaje.Append("\n - Se subió información de ").Append(s.brigadistaEnviados.ToString()).Append(" brigadistas y/o brigadas.");
+                }
+                // avance is set to 100 before the result box so the progress label shows its final
+                // stage while the user reads it.
+                s.avance = 100;
+                MessageBox.Show(mensaje.ToString(), "Resultado de la sincronización DORTANOR Escolares", MessageBoxButton.OK, MessageBoxImage.Information, MessageBoxResult.OK, MessageBoxOptions.None);
+            } catch (Exception ex) {
+                ex.Message.ToString();
             }
-            // avance is set to 100 before the result box so the progress label shows its final
-            // stage while the user reads it.
-            s.avance = 100;
-            MessageBox.Show(mensaje.ToString(), "Resultado de la sincronización DORTANOR Escolares", MessageBoxButton.OK, MessageBoxImage.Information, MessageBoxResult.OK, MessageBoxOptions.None);
             // Counters and the singleton are reset after the box is dismissed so the next sync
             // starts from zero.
             s.fecSincronizacion = default(DateTime);
@@ -242,6 +250,7 @@ namespace wpf_DORTANOR_escolar {
             s.resultadosTotal = 0;
             s.resultadosEnviados = 0;
             Sincronizacion.reset();
+            s = Sincronizacion.objSincronizacion();
             // Set last, so the progress animation keeps running until the user closes the result
             // message.
             IsCanceled = true;
