@@ -193,8 +193,9 @@ namespace wpf_DORTANOR_escolar
             if (verificarConexionInternet())
             {
                 
-                // btnSincronizar itself stays enabled, so a second click can start another sync
+                // btnSincronizar is disabled too, so a second click cannot start another sync
                 // while one is running.
+                btnSincronizar.IsEnabled = false;
                 btnRegistroNiñoTutor.IsEnabled = false;
                 btnDxAtencion.IsEnabled = false;
                 btnGeneraRespaldo.IsEnabled = false;
@@ -333,6 +334,7 @@ namespace wpf_DORTANOR_escolar
                     btnDxAtencion.IsEnabled = true;
                     btnGeneraRespaldo.IsEnabled = true;
                     btnSalir.IsEnabled = true;
+                    btnSincronizar.IsEnabled = true;
                 }), null);
         }
 
