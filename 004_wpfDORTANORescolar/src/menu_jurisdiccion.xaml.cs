@@ -46,6 +46,7 @@ namespace wpf_DORTANOR_escolar
         /// sync can start with it cleared.
         /// </summary>
         private bool IsCanceled = false;
+        private volatile bool ventanaCerrada = false;
       
         public menu_jurisdiccion()
         {
@@ -87,9 +88,12 @@ namespace wpf_DORTANOR_escolar
 
                 // Two polling loops run for the whole life of the window, one for jurisdiction
                 // data and one for brigade data. Each one feeds a separate view-model property.
+                Closed += (sender, e) => ventanaCerrada = true;
                 Thread pulsoBackgrounThread = new Thread(informacionPendiente);
+                pulsoBackgrounThread.IsBackground = true;
                 pulsoBackgrounThread.Start();
                 Thread pulsoBackgrounThreadBrigada = new Thread(informacionPendienteBrigada);
+                pulsoBackgrounThreadBrigada.IsBackground = true;
                 pulsoBackgrounThreadBrigada.Start();
             }
             catch (Exception ex)
@@ -106,7 +110,7 @@ namespace wpf_DORTANOR_escolar
         /// </summary>
         private void informacionPendienteBrigada()
         {
-            while (true)
+            while (!ventanaCerrada)
             {
                 
                     // This blocks on an HTTP request. One cycle therefore lasts one second plus
@@ -151,7 +155,7 @@ namespace wpf_DORTANOR_escolar
         /// </summary>
         private void informacionPendiente()
         {
-            while (true)
+            while (!ventanaCerrada)
             {
                 
                     bool validaConexion = verificarConexionInternet();
