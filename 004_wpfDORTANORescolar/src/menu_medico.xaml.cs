@@ -40,6 +40,7 @@ namespace wpf_DORTANOR_escolar
         App_Code.EntidadesSync.Sincronizacion s = App_Code.EntidadesSync.Sincronizacion.objSincronizacion();
         Escuela esc = Escuela.getInstance();
         bool IsCanceled = false;
+        volatile bool ventanaCerrada = false;
 
         public menu_medico()
         {
@@ -56,6 +57,8 @@ namespace wpf_DORTANOR_escolar
             try
             {
                 System.Threading.Thread thread = new System.Threading.Thread(informacionPendiente);
+                thread.IsBackground = true;
+                this.Closed += (o, a) => ventanaCerrada = true;
                 thread.Start();  
             }
             catch (Exception ex) 
@@ -66,13 +69,13 @@ namespace wpf_DORTANOR_escolar
         }
         
         /// <summary>
-        /// Runs on its own thread and loops forever, once per second. It encodes status in
+        /// Runs on its own thread and loops once per second until the window is closed. It encodes status in
         /// onConection: 1 means online with nothing pending, 3 online with pending uploads, 2
         /// offline with nothing pending, 4 offline with pending uploads.
         /// </summary>
         void informacionPendiente()
         {
-            while (true)
+            while (!ventanaCerrada)
             {
                 bool conectado = verificarConexionInternet();
                 // A new bsnSincronizar is built on every pass, so each check sees the current
@@ -386,6 +389,7 @@ namespace wpf_DORTANOR_escolar
         private void Sincronizar()
         {
             // The start time is stamped on the shared object before ProcesosSync runs.
+            s = App_Code.EntidadesSync.Sincronizacion.objSincronizacion();
             s.fecSincronizacion = DateTime.Now;
             SyncService ss = new SyncService();
             ss.ProcesosSync();
@@ -401,8 +405,9 @@ namespace wpf_DORTANOR_escolar
 
             else
             {
-                mensaje.Append("Se realizó exitosamente el proceso de sincronización, con el siguiente resultado: \n");
+                mensaje.Append("El proceso de sincronización terminó, pero aún queda información pendiente por subir, con el siguiente resultado: \n");
                 mensaje.Append("\n - Se subió información de ").Append(s.valoracionEnviados.ToString()).Append(" valoraciones.");
+                mensaje.Append("\n - Por favor vuelve a sincronizar.");
             }
 
             // Setting avance to 100 leaves the label on the download text (above 80) while the
