@@ -70,6 +70,7 @@ namespace wpf_DORTANOR_escolar
         /// </summary>
 
         private bool IsCanceled = false;
+        private volatile bool ventanaCerrada = false;
         private UnidadSalud um = UnidadSalud.getInstance();
 
         public menu_unidad_salud()
@@ -88,14 +89,16 @@ namespace wpf_DORTANOR_escolar
                 // Connectivity is polled off the UI thread because verificarConexionInternet
                 // blocks on a web request.
                 System.Threading.Thread InitThread = new System.Threading.Thread(new System.Threading.ThreadStart(informacionPendiente));
+                InitThread.IsBackground = true;
+                this.Closed += (o, ev) => { ventanaCerrada = true; };
                 InitThread.Start();
             }
             catch (Exception e1) { e1.Message.ToString(); }
         }
         private void informacionPendiente()
         {
-            // This loop never ends, polling once a second for as long as the process runs.
-            while (true)
+            // This loop polls once a second until the window is closed.
+            while (!ventanaCerrada)
             {
                 bool conneccion = verificarConexionInternet();
                 // True means local changes are still waiting to go up to the cloud; false means
@@ -424,7 +427,15 @@ namespace wpf_DORTANOR_escolar
                         break;
                 }
             }
-            catch (Exception e1) { e1.Message.ToString(); }
+            catch (Exception e1)
+            {
+                MensajePersonalizado.reset();
+                MensajePersonalizado msj3 = MensajePersonalizado.getInstance();
+                msj3.titulo = "Respaldo no generado de la base de datos de DORTANOR Escolares";
+                msj3.operador.Append("No se pudo generar el respaldo de la base de datos. ").Append(e1.Message);
+                msj3.perfil = "Unidad de salud";
+                mostrarMessageBoxPersonalizado();
+            }
         }
         /// <summary>
         /// Metodo para el mensaje personalizado corto

@@ -417,7 +417,8 @@ namespace wpf_DORTANOR_escolar.App_Code.Entidades
         #endregion
 
         /// <summary>
-        /// Return codes: 0 copied, 1 today's file already exists, -1 cancelled or failed.
+        /// Return codes: 0 copied, 1 today's file already exists, -1 cancelled. A failed copy
+        /// throws to the caller.
         /// </summary>
         public int generaRespaldoBD()
         {
@@ -446,7 +447,7 @@ namespace wpf_DORTANOR_escolar.App_Code.Entidades
             catch (Exception ex)
             {
                 string mensaje = ex.Message.ToString();
-                return -1;
+                throw;
             }
         }
 
