@@ -253,9 +253,9 @@ namespace wpf_DORTANOR_escolar
                     txtPeso.Focus();
                 }));
             }
-            else
+            else if (!string.IsNullOrEmpty(txtPeso.Text))
             {
-                // A valid or empty weight unchecks "No se sabe", so the two inputs never both look
+                // A valid typed weight unchecks "No se sabe", so the two inputs never both look
                 // selected.
                 rbNoSeSabeKgEmbarazo.IsChecked = false;
             }
