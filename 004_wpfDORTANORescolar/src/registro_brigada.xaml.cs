@@ -243,6 +243,7 @@ namespace wpf_DORTANOR_escolar {
             this.lb_brigadistas.Items.Clear();
 
             Brigada.reset();
+            b = Brigada.getInstance();
             
         }
 
