@@ -455,8 +455,12 @@ namespace wpf_DORTANOR_escolar
                             req.Method = "POST";
                             req.ContentType = "application/json";
                             
-                            WebResponse wr3_ = req.GetResponse();
-                            string stPage7 = new System.IO.StreamReader(wr3_.GetResponseStream()).ReadToEnd();
+                            string stPage7;
+                            using (WebResponse wr3_ = req.GetResponse())
+                            using (System.IO.StreamReader sr3_ = new System.IO.StreamReader(wr3_.GetResponseStream()))
+                            {
+                                stPage7 = sr3_.ReadToEnd();
+                            }
                             
                             Brigadista_JSON  bri = JsonConvert.DeserializeObject<Brigadista_JSON>(stPage7);
                             MensajePersonalizado mp = MensajePersonalizado.getInstance();
