@@ -118,13 +118,13 @@ namespace wpf_DORTANOR_escolar
         }
 
         /// <summary>
-        /// Only ASCII letters plus code points 165 and 241 get through. Convert.ToChar throws if
+        /// Only ASCII letters plus code points 209 and 241 get through. Convert.ToChar throws if
         /// the input text is not exactly one character.
         /// </summary>
         private void txtNombre_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             int tecla = Convert.ToInt32(Convert.ToChar(e.Text));
-            if ((tecla >= 65 && tecla <= 90) || (tecla >= 97 && tecla <= 122) || tecla == 165 || tecla == 241)
+            if ((tecla >= 65 && tecla <= 90) || (tecla >= 97 && tecla <= 122) || tecla == 209 || tecla == 241)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -133,7 +133,7 @@ namespace wpf_DORTANOR_escolar
         private void txtPaterno_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             int tecla = Convert.ToInt32(Convert.ToChar(e.Text));
-            if ((tecla >= 65 && tecla <= 90) || (tecla >= 97 && tecla <= 122) || tecla == 165 || tecla == 241)
+            if ((tecla >= 65 && tecla <= 90) || (tecla >= 97 && tecla <= 122) || tecla == 209 || tecla == 241)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -142,7 +142,7 @@ namespace wpf_DORTANOR_escolar
         private void txtMaterno_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             int tecla = Convert.ToInt32(Convert.ToChar(e.Text));
-            if ((tecla >= 65 && tecla <= 90) || (tecla >= 97 && tecla <= 122) || tecla == 165 || tecla == 241)
+            if ((tecla >= 65 && tecla <= 90) || (tecla >= 97 && tecla <= 122) || tecla == 209 || tecla == 241)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -769,7 +769,7 @@ namespace wpf_DORTANOR_escolar
             Niño niño = Niño.getInstance();
             if (validaCamposRegistro())
             {
-                if (string.IsNullOrEmpty(niño.cveNino))
+                if (string.IsNullOrEmpty(niño.cveNino) || !niño.existeNiño)
                 {
                     // This can discover a duplicate, load that child into the screen and set
                     // niñoExistente. The insert below is then skipped.
@@ -1547,7 +1547,7 @@ namespace wpf_DORTANOR_escolar
             MensajePersonalizado.reset();
             if (!string.IsNullOrEmpty(txtNumAfiliacion.Text))
             {
-                String cveTipoAfil = cmbInstitucion.SelectedValue.ToString();
+                String cveTipoAfil = Convert.ToString(cmbInstitucion.SelectedValue);
                 // Seguro Popular numbers shorter than 10 characters trigger a warning and return
                 // focus. The value is kept.
                 if (cveTipoAfil == "7")//Seguro Popular
