@@ -204,8 +204,8 @@ namespace wpf_DORTANOR_escolar
             MensajePersonalizado.reset();
             dgData.Visibility = System.Windows.Visibility.Visible;
             string query = string.Empty;
-            // Acts on the grid's selected row, not on the row that owns the clicked button. With
-            // single selection, clicking the row's button normally selects that row first.
+            // Acts on the grid's selected row. The click handler selects the row that owns the
+            // clicked button before this runs.
             Brigadista b = (Brigadista)dgData.SelectedItem;
             string rol_sel = b.Status;
             // Rows still showing the placeholder skip all storage work and only reload the list.
@@ -356,6 +356,11 @@ namespace wpf_DORTANOR_escolar
             // Moves focus out of the grid before processing, so any cell being edited (such as the
             // email) ends its edit before the row is read.
             btnLimpiar.Focus();
+            FrameworkElement origen = sender as FrameworkElement;
+            if (origen != null && origen.DataContext is Brigadista)
+            {
+                dgData.SelectedItem = origen.DataContext;
+            }
             procesar_rol_usuario();
         }
     }
