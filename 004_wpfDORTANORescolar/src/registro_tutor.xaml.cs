@@ -116,13 +116,13 @@ namespace wpf_DORTANOR_escolar
         }
 
         /// <summary>
-        /// Lets through only ASCII letters, code 165 and ñ (241). Convert.ToChar throws if e.Text
+        /// Lets through only ASCII letters, Ñ (209) and ñ (241). Convert.ToChar throws if e.Text
         /// is longer than one character.
         /// </summary>
         private void txtNombre_PreviewTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e)
         {
             int chr = Convert.ToInt32(Convert.ToChar(e.Text));
-            if ((chr >= 65 && chr <= 90) || (chr >= 97 && chr <= 122) || (chr == 165) || chr == 241)
+            if ((chr >= 65 && chr <= 90) || (chr >= 97 && chr <= 122) || (chr == 209) || chr == 241)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -131,7 +131,7 @@ namespace wpf_DORTANOR_escolar
         private void txtPaterno_PreviewTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e)
         {
             int chr = Convert.ToInt32(Convert.ToChar(e.Text));
-            if ((chr >= 65 && chr <= 90) || (chr >= 97 && chr <= 122) || (chr == 165) || chr == 241)
+            if ((chr >= 65 && chr <= 90) || (chr >= 97 && chr <= 122) || (chr == 209) || chr == 241)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -140,7 +140,7 @@ namespace wpf_DORTANOR_escolar
         private void txtMaterno_PreviewTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e)
         {
             int chr = Convert.ToInt32(Convert.ToChar(e.Text));
-            if ((chr >= 65 && chr <= 90) || (chr >= 97 && chr <= 122) || (chr == 165) || chr == 241)
+            if ((chr >= 65 && chr <= 90) || (chr >= 97 && chr <= 122) || (chr == 209) || chr == 241)
                 e.Handled = false;
             else
                 e.Handled = true;
