@@ -163,10 +163,10 @@ namespace wpf_DORTANOR_escolar
         {
             int caracter = Convert.ToInt32(Convert.ToChar(e.Text));
 
-            // Only ASCII letters, code 0xA5 and code 241 (ñ) get through. Spaces and accented
+            // Only ASCII letters, code 0xD1 (Ñ) and code 241 (ñ) get through. Spaces and accented
             // letters are rejected as they are typed, although the lost-focus pattern would accept
             // them.
-            if ((caracter >= 0x41 && caracter <= 0x5A) || (caracter >= 0x61 && caracter <= 0x7A) || caracter == 0xA5 || caracter == 241)
+            if ((caracter >= 0x41 && caracter <= 0x5A) || (caracter >= 0x61 && caracter <= 0x7A) || caracter == 0xD1 || caracter == 241)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -177,7 +177,7 @@ namespace wpf_DORTANOR_escolar
         {
             int caracter = Convert.ToInt32(Convert.ToChar(e.Text));
 
-            if ((caracter >= 0x41 && caracter <= 0x5A) || (caracter >= 0x61 && caracter <= 0x7A) || caracter == 0xA5 || caracter == 241)
+            if ((caracter >= 0x41 && caracter <= 0x5A) || (caracter >= 0x61 && caracter <= 0x7A) || caracter == 0xD1 || caracter == 241)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -187,7 +187,7 @@ namespace wpf_DORTANOR_escolar
         {
             int caracter = Convert.ToInt32(Convert.ToChar(e.Text));
 
-            if ((caracter >= 0x41 && caracter <= 0x5A) || (caracter >= 0x61 && caracter <= 0x7A) || caracter == 0xA5 || caracter == 241)
+            if ((caracter >= 0x41 && caracter <= 0x5A) || (caracter >= 0x61 && caracter <= 0x7A) || caracter == 0xD1 || caracter == 241)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -640,11 +640,10 @@ namespace wpf_DORTANOR_escolar
 
                         if (countVocales == 0)
                         {
-                            // The first character is kept, X is inserted, and characters 1..2
-                            // shift right, replacing the old characters 1..3. For "SXXX..." built
-                            // from "S" + "X" + str[1..2] + str[4..], the total length stays the
-                            // same.
-                            string curpPrimeraLetra = str.Substring(0, 1) + "X" + str.Substring(1, 2);
+                            // The first character is kept, X replaces character 1, and characters
+                            // 2..3 are kept. For "SXXX..." built from "S" + "X" + str[2..3] +
+                            // str[4..], the total length stays the same.
+                            string curpPrimeraLetra = str.Substring(0, 1) + "X" + str.Substring(2, 2);
                             string curpSegundaLetra = str.Substring(4, str.Length - 4);
                             str = curpPrimeraLetra + curpSegundaLetra;
                         }
