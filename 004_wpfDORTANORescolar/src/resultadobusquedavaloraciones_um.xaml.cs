@@ -192,8 +192,8 @@ namespace wpf_DORTANOR_escolar {
         }
 
         /// <summary>
-        /// Opens the chosen assessment. The school grid is checked first, so a selection there wins
-        /// over one in the unit grid, and each source loads through its own business class and
+        /// Opens the chosen assessment. The grid selected last wins, as recorded in niñoEscuela by
+        /// the selection handlers, and each source loads through its own business class and
         /// window. With neither selected, or no child key, a message is shown instead.
         /// </summary>
         private void btnConsultarValoracion_Click(object sender, RoutedEventArgs e) {
@@ -205,7 +205,7 @@ namespace wpf_DORTANOR_escolar {
             if (new bsnUnidadSalud().verificarEstatusSincronizacionPorEstatus(niño) == 10) {
                 niño.consulta_grafica = true;
             }
-            if (dataGridBusqueda.SelectedIndex > -1 && !string.IsNullOrEmpty(niño.cveNino)) {
+            if (dataGridBusqueda.SelectedIndex > -1 && niño.niñoEscuela && !string.IsNullOrEmpty(niño.cveNino)) {
                 DataTable datos = new bsnValoracion().obtenerDatosValoracionNiño(niño);
                 if (datos != null && datos.Rows.Count > 0) {
                     Hide();
