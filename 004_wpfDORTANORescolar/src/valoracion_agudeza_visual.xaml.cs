@@ -651,6 +651,7 @@ namespace wpf_DORTANOR_escolar
             int resul = calcularSemaforoOjoIzquierdo();
             if (resul > -1)
             {
+                MensajePersonalizado.reset();
                 if (resul == 1)
                 {
                     MensajePersonalizado men = MensajePersonalizado.getInstance();
@@ -737,6 +738,7 @@ namespace wpf_DORTANOR_escolar
             int resul = calcularSemaforoOjoDerecho();
             if (resul > -1)
             {
+                MensajePersonalizado.reset();
                 if (resul == 1)
                 {
                     MensajePersonalizado men = MensajePersonalizado.getInstance();
