@@ -1086,6 +1086,17 @@ namespace wpf_DORTANOR_escolar
                     {
                         niño.existePrimerParteValoracion = true;
                     }
+                    else
+                    {
+                        MensajePersonalizado.reset();
+                        MensajePersonalizado _mp = MensajePersonalizado.getInstance();
+                        _mp.titulo = "Error al grabar";
+                        _mp.operador.Append(
+                            "No fue posible grabar la valoración. Por favor intenta nuevamente.");
+                        _mp.perfil = "Brigadista/Capturista";
+                        mostrarMessageBoxPersonalizadoCorto();
+                        return;
+                    }
                 }
                 // The pupil's result row is written after the assessment whether it was an insert
                 // or an update.
