@@ -27,8 +27,8 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
                 // any other status value.
                 stringQuery.Append(" SELECT * from DValoracionSeguimiento where cveEstatusSync <> 10 ");
                 DataTable sqlDT = datacon.EjecutaSPConsulta(stringQuery.ToString());
-                // If any row fails to parse, TransformaValoracion rethrows and the catch below
-                // returns null instead of a partial list. Callers must handle null as well as an
+                // A row that fails to parse is left out by TransformaValoracion. The catch below
+                // returns null when the query fails, so callers must handle null as well as an
                 // empty list.
                 return TransformaValoracion(sqlDT);
             }
@@ -43,8 +43,8 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
         {
             List<Ent_ValoracionSeguimientoLaboratorio> valoraciones = new List<Ent_ValoracionSeguimientoLaboratorio>();
             // Every numeric column goes through int.Parse or double.Parse on its text form. An
-            // empty (DBNull) value or text that does not parse throws, and that throw ends the
-            // whole conversion.
+            // empty (DBNull) value or text that does not parse throws, and that row is left out
+            // while the other rows are still mapped.
             foreach (DataRow dtRow in sqlDT.Rows)
             {
                 Ent_ValoracionSeguimientoLaboratorio valoracion = new Ent_ValoracionSeguimientoLaboratorio();
@@ -92,10 +92,6 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
                 }
                 catch (Exception)
                 {
-
-                    // The exception is rethrown unchanged, so a single bad row rejects the whole
-                    // batch.
-                    throw;
                 }
             }
             return valoraciones;
