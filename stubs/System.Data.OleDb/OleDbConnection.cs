@@ -2,8 +2,8 @@
 // connection string is used (the database file; created when missing); Provider and the Jet
 // password are ignored. Each Open opens a new, unpooled SqliteConnection on that file and registers
 // what Jet SQL needs: a Unicode case-insensitive NOCASE collation (Jet compares text without regard
-// to case; JetSql adds COLLATE NOCASE to text columns), LIKE with the wildcards % and _ (and *, and
-// [..] lists), case-insensitive beyond ASCII, and jetadd for + (iif is SQLite's own).
+// to case; JetSql adds COLLATE NOCASE to text columns), LIKE with the wildcards % and _ (and [..]
+// lists), case-insensitive beyond ASCII, and jetadd for + (iif is SQLite's own).
 using System.Data.Common;
 using System.Globalization;
 using System.Text;
@@ -57,15 +57,15 @@ namespace System.Data.OleDb
             db.CreateFunction("jetadd", (object a, object b) => JetSql.Add(a, b), true);
         }
 
-        // % (or Jet's *, which the program's brigade search uses) any run, _ one character,
-        // [abc] / [!abc] a character list; everything else literal.
+        // % any run, _ one character, [abc] / [!abc] a character list; everything else literal,
+        // * included, as in the Jet OLE DB provider's ANSI wildcards.
         static string LikeRegex(string pattern)
         {
             var sb = new StringBuilder("^");
             for (int i = 0; i < pattern.Length; i++)
             {
                 char c = pattern[i]; int close = c == '[' ? pattern.IndexOf(']', i + 1) : -1;
-                if (c == '%' || c == '*') sb.Append(".*");
+                if (c == '%') sb.Append(".*");
                 else if (c == '_') sb.Append('.');
                 else if (close > i + 1)
                 {
