@@ -156,7 +156,8 @@ namespace wpf_DORTANOR_escolar.Reportes
 
         /// <summary>
         /// Sends the rendered report as a PDF, along with two inline logos, to the guardian's
-        /// email. Any failure is swallowed, so the caller cannot tell whether the message was sent.
+        /// email. A failure is shown to the user and rethrown, so the caller does not report the
+        /// message as sent.
         /// </summary>
         internal void enviarCorreo(string fecValoracion, string nombre)
         {
@@ -249,7 +250,8 @@ namespace wpf_DORTANOR_escolar.Reportes
             }
             catch (Exception e)
             {
-                e.Message.ToString();
+                MessageBox.Show(e.Message);
+                throw;
             }
 
         }
