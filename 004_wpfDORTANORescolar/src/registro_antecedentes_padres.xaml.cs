@@ -261,10 +261,9 @@ namespace wpf_DORTANOR_escolar
                         }));
 
             }
-            else
+            else if (!String.IsNullOrEmpty(txtPeso.Text))
             {
-                // This also runs when the box is empty, so any valid focus loss unchecks
-                // "unknown".
+                // A valid typed weight unchecks "unknown"; an empty box leaves it as it is.
                 rbNoSeSabeKgEmbarazo.IsChecked = false;
             }
         }
