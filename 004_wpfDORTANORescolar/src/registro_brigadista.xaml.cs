@@ -154,14 +154,14 @@ namespace wpf_DORTANOR_escolar
         }
 
         /// <summary>
-        /// Accepts only A–Z, a–z and the codes 165 and 241; every other character is dropped before
+        /// Accepts only A–Z, a–z and the codes 209 and 241; every other character is dropped before
         /// it reaches the box.
         /// </summary>
         private void txtNombre_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             int code = Convert.ToInt32(Convert.ToChar(e.Text));
 
-            if (!(((code >= 65 && code <= 90) || (code >= 97 && code <= 122) || code == 165) || code == 241))
+            if (!(((code >= 65 && code <= 90) || (code >= 97 && code <= 122) || code == 209) || code == 241))
                 e.Handled = true;
             else
                 e.Handled = false;
@@ -171,7 +171,7 @@ namespace wpf_DORTANOR_escolar
         {
             int code = Convert.ToInt32(Convert.ToChar(e.Text));
 
-            if (!(((code >= 65 && code <= 90) || (code >= 97 && code <= 122) || code == 165) || code == 241))
+            if (!(((code >= 65 && code <= 90) || (code >= 97 && code <= 122) || code == 209) || code == 241))
                 e.Handled = true;
             else
                 e.Handled = false;
@@ -181,7 +181,7 @@ namespace wpf_DORTANOR_escolar
         {
             int code = Convert.ToInt32(Convert.ToChar(e.Text));
 
-            if (!(((code >= 65 && code <= 90) || (code >= 97 && code <= 122) || code == 165) || code == 241))
+            if (!(((code >= 65 && code <= 90) || (code >= 97 && code <= 122) || code == 209) || code == 241))
                 e.Handled = true;
             else
                 e.Handled = false;

@@ -112,9 +112,9 @@ namespace wpf_DORTANOR_escolar
         private void txtNombre_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             int valor = Convert.ToInt32(Convert.ToChar(e.Text));
-            // Allows only ASCII letters (65-90, 97-122) and the codes 165 and 241 (241 is 'ñ').
+            // Allows only ASCII letters (65-90, 97-122) and the codes 209 ('Ñ') and 241 ('ñ').
             // Spaces typed from the keyboard are not text input events and are not filtered here.
-            if ((valor >= 65 && valor <= 90) || (valor >= 97 && valor <= 122) || (valor == 165) || (valor == 241))
+            if ((valor >= 65 && valor <= 90) || (valor >= 97 && valor <= 122) || (valor == 209) || (valor == 241))
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -123,7 +123,7 @@ namespace wpf_DORTANOR_escolar
         private void txtPaterno_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             int valor = Convert.ToInt32(Convert.ToChar(e.Text));
-            if ((valor >= 65 && valor <= 90) || (valor >= 97 && valor <= 122) || (valor == 165) || (valor == 241))
+            if ((valor >= 65 && valor <= 90) || (valor >= 97 && valor <= 122) || (valor == 209) || (valor == 241))
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -132,7 +132,7 @@ namespace wpf_DORTANOR_escolar
         private void txtMaterno_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             int valor = Convert.ToInt32(Convert.ToChar(e.Text));
-            if ((valor >= 65 && valor <= 90) || (valor >= 97 && valor <= 122) || (valor == 165) || (valor == 241))
+            if ((valor >= 65 && valor <= 90) || (valor >= 97 && valor <= 122) || (valor == 209) || (valor == 241))
                 e.Handled = false;
             else
                 e.Handled = true;

@@ -385,7 +385,7 @@ namespace wpf_DORTANOR_escolar
             // Only ASCII letters and the two extra codes listed are let through; any other
             // keystroke is marked handled and never reaches the box.
             int ascii = Convert.ToInt32(Convert.ToChar(e.Text));
-            if ((ascii >= 65 && ascii <= 90) || (ascii >= 97 && ascii <= 122) || ascii == 165 || ascii == 241)
+            if ((ascii >= 65 && ascii <= 90) || (ascii >= 97 && ascii <= 122) || ascii == 209 || ascii == 241)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -394,7 +394,7 @@ namespace wpf_DORTANOR_escolar
         private void txtPaterno_PreviewTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e)
         {
             int ascii = Convert.ToInt32(Convert.ToChar(e.Text));
-            if ((ascii >= 65 && ascii <= 90) || (ascii >= 97 && ascii <= 122) || ascii == 165 || ascii == 241)
+            if ((ascii >= 65 && ascii <= 90) || (ascii >= 97 && ascii <= 122) || ascii == 209 || ascii == 241)
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -427,7 +427,7 @@ namespace wpf_DORTANOR_escolar
         private void txtMaterno_PreviewTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e)
         {
             int ascii = Convert.ToInt32(Convert.ToChar(e.Text));
-            if ((ascii >= 65 && ascii <= 90) || (ascii >= 97 && ascii <= 122) || ascii == 165 || ascii == 241)
+            if ((ascii >= 65 && ascii <= 90) || (ascii >= 97 && ascii <= 122) || ascii == 209 || ascii == 241)
                 e.Handled = false;
             else
                 e.Handled = true;
