@@ -473,13 +473,12 @@ namespace wpf_DORTANOR_escolar
                                 cantVocales++;
                             }
                         }
-                        // With no inner vowel, an X is inserted after the first letter and the old
-                        // fourth character is dropped. Example: "BRXL050101..." becomes
-                        // "B"+"X"+"RX"+"050101...", giving "BXRX050101...". The length stays the
-                        // same.
+                        // With no inner vowel, X replaces the second character and the others stay
+                        // in place. Example: "BRXL050101..." becomes "B"+"X"+"XL"+"050101...",
+                        // giving "BXXL050101...". The length stays the same.
                         if (cantVocales == 0)
                         {
-                            string parteInicial = cURP.Substring(0, 1) + "X" + cURP.Substring(1, 2);
+                            string parteInicial = cURP.Substring(0, 1) + "X" + cURP.Substring(2, 2);
                             string resto = cURP.Substring(4, cURP.Length - 4);
                             cURP = parteInicial + resto;
                         }

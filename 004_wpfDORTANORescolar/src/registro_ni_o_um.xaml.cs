@@ -500,11 +500,11 @@ namespace wpf_DORTANOR_escolar
                             }
                         }
                         // When the adjusted paternal surname has no A/E/I/O/U after its first
-                        // letter, an X is inserted at index 1 and the character at index 3 is
-                        // dropped, keeping the length. Example: "BRWN…" becomes "BXRW…".
+                        // letter, X replaces the character at index 1, keeping the length.
+                        // Example: "BRWN…" becomes "BXWN…".
                         if (encuentra == 0)
                         {
-                            string d1 = curp.Substring(0, 1) + "X" + curp.Substring(1, 2);
+                            string d1 = curp.Substring(0, 1) + "X" + curp.Substring(2, 2);
                             string d2 = curp.Substring(4, curp.Length - 4);
                             curp = d1 + d2;
                         }

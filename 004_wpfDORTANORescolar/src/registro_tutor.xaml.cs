@@ -546,12 +546,12 @@ namespace wpf_DORTANOR_escolar
                                 vocales++;
                             }
                         }
-                        // When no internal vowel is found, an "X" is inserted as the second
-                        // character and the next two characters shift right, keeping 18
-                        // characters. Example: "AB" + "CD…" becomes "AXBC…".
+                        // When no internal vowel is found, an "X" replaces the second character
+                        // and the others stay in place, keeping 18 characters. Example: "AB" +
+                        // "CD…" becomes "AXCD…".
                         if (vocales == 0)
                         {
-                            string first4Characters = curp.Substring(0, 1) + "X" + curp.Substring(1, 2);
+                            string first4Characters = curp.Substring(0, 1) + "X" + curp.Substring(2, 2);
                             string resto4Characters = curp.Substring(4, curp.Length - 4);
                             curp = first4Characters + resto4Characters;
                         }

@@ -3,12 +3,8 @@
 // registro_ni_o_um, registro_tutor, registro_tutor_um) and the public rules of the RENAPO
 // instructivo for the CURP. Only the members the program calls exist.
 //
-// Left to the callers on purpose (they post-edit the result by position, see generaCURP):
-//  - the inconvenient-words table (PalabrasIncovenientes replaces characters 0-3 afterwards);
-//  - the X for a paternal surname without an inner vowel: the screens insert an X at [1] and shift
-//    [1..2] right whenever the paterno they pass has no A/E/I/O/U after its first character. In
-//    exactly that case this class returns the letters as [0],[2],[3],'X' so that the screens' shift
-//    yields the official [0],'X',[2],[3]; the check digit is computed over that final form.
+// Left to the callers on purpose (they post-edit the result by position): the inconvenient-words
+// table (PalabrasIncovenientes replaces characters 0-3 afterwards).
 // Century: "yy/MM/dd" has no century. The screens only accept children aged 5-19 and tutors aged
 // 20-100, so every birth year lies in [this year - 101, this year - 5], a span under 100 years:
 // 20yy is used unless it is later than (this year - 5), then 19yy. A four-digit year is used as is.
@@ -36,12 +32,8 @@ namespace CURPLib
         {
             string p = Palabra(paterno, false), m = Palabra(materno, false), n = Palabra(nombre, true);
 
-            // Same test the screens apply to the paterno they passed (case-sensitive, raw text).
-            string pat = paterno ?? "";
-            bool pantallaInsertaX = pat.Length < 2 || pat.Substring(1).IndexOfAny(Vocales.ToCharArray()) < 0;
-
             var sb = new StringBuilder(18);
-            sb.Append(Inicial(p)).Append(pantallaInsertaX ? 'X' : VocalInterna(p)).Append(Inicial(m)).Append(Inicial(n));
+            sb.Append(Inicial(p)).Append(VocalInterna(p)).Append(Inicial(m)).Append(Inicial(n));
             int anio = Fecha(fecNacimiento, out int mes, out int dia);
             sb.Append((anio % 100).ToString("00")).Append(mes.ToString("00")).Append(dia.ToString("00"));
             string s = Normaliza(sexo).Trim();
@@ -50,11 +42,7 @@ namespace CURPLib
             sb.Append(ConsonanteInterna(p)).Append(ConsonanteInterna(m)).Append(ConsonanteInterna(n));
             sb.Append(anio < 2000 ? '0' : 'A');
             sb.Append(DigitoVerificador(sb.ToString()));
-
-            string curp = sb.ToString();
-            if (pantallaInsertaX)   // the screens turn [0],[1],[2],[3] into [0],'X',[1],[2]
-                curp = curp.Substring(0, 1) + curp.Substring(2, 2) + "X" + curp.Substring(4);
-            return curp;
+            return sb.ToString();
         }
 
         /// <summary>Check digit over the first 17 characters: dictionary values times weights 18..2,
