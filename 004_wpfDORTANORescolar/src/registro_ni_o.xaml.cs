@@ -743,9 +743,9 @@ namespace wpf_DORTANOR_escolar
             Niño niño = Niño.getInstance();
             if (validaCamposRegistro())
             {
-                // An empty key means a new pupil. llenarCamposNiño assigns the key and may
-                // discover a duplicate, and a duplicate skips the insert.
-                if (string.IsNullOrEmpty(niño.cveNino))
+                // An empty key, or one not yet saved, means a new pupil. llenarCamposNiño assigns
+                // the key and may discover a duplicate, and a duplicate skips the insert.
+                if (string.IsNullOrEmpty(niño.cveNino) || !niño.existeNiño)
                 {
                     llenarCamposNiño(niño, tipo);
 
@@ -1483,8 +1483,7 @@ namespace wpf_DORTANOR_escolar
             MensajePersonalizado.reset();
             if (!string.IsNullOrEmpty(txtNumAfiliacion.Text))
             {
-                // This throws if the institution combo has no selection while text is present.
-                string selVal = cmbInstitucion.SelectedValue.ToString();
+                string selVal = Convert.ToString(cmbInstitucion.SelectedValue);
                 if (selVal == "7")
                 {
                     if (txtNumAfiliacion.Text.Length < 10)
