@@ -739,6 +739,7 @@ namespace wpf_DORTANOR_escolar
             int semaforo = calcularSemaforoOjoIzquierdo();
             if (semaforo > -1)
             {
+                App_Code.Entidades.MensajePersonalizado.reset();
                 if (semaforo == 1)
                 {
                     App_Code.Entidades.MensajePersonalizado msg = App_Code.Entidades.MensajePersonalizado.getInstance();
@@ -828,6 +829,7 @@ namespace wpf_DORTANOR_escolar
             int semaforo = calcularSemaforoOjoDerecho();
             if (semaforo > -1)
             {
+                App_Code.Entidades.MensajePersonalizado.reset();
                 if (semaforo == 1)
                 {
                     App_Code.Entidades.MensajePersonalizado msg = App_Code.Entidades.MensajePersonalizado.getInstance();
