@@ -309,6 +309,16 @@ namespace wpf_DORTANOR_escolar
                         new bsnUnidadSalud().grabarHabitosNiño(niño);
                         niño.existePrimerParteValoracion = true;
                     }
+                    else
+                    {
+                        MensajePersonalizado.reset();
+                        MensajePersonalizado mp = MensajePersonalizado.getInstance();
+                        mp.titulo = "Error al grabar";
+                        mp.operador.Append("No fue posible grabar la valoración. Por favor intenta nuevamente.");
+                        mp.perfil = "Unidad de salud";
+                        mostrarMessageBoxPersonalizado();
+                        return;
+                    }
                 }
 
                 // 1 saves and moves on to laboratory, 2 saves and returns to the search results;

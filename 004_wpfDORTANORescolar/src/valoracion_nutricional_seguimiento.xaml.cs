@@ -1266,9 +1266,19 @@ namespace wpf_DORTANOR_escolar
                         niño.existePrimerParteValoracion = true;
                         niño.nuevaValoracion = true;
                     }
+                    else
+                    {
+                        MensajePersonalizado.reset();
+                        MensajePersonalizado messg = MensajePersonalizado.getInstance();
+                        messg.titulo = "Error al grabar";
+                        messg.operador.Append("No fue posible grabar la valoración. Por favor intenta nuevamente.");
+                        messg.perfil = "Unidad de salud";
+                        mostrarMessageBoxPersonalizadoCorto();
+                        return;
+                    }
                 }
 
-                // The child's result is saved even if the assessment insert returned false.
+                // The child's result is saved once the assessment is stored.
                 grabarResultadoNiño();
 
                 // tipo 1 goes on to the eyesight screen. tipo 2 saves and leaves this window open.
