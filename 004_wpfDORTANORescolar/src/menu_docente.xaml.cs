@@ -86,20 +86,27 @@ namespace wpf_DORTANOR_escolar
         {
             while (true)
             {
-                // Each pass makes one HTTP request and one database query, so a slow network
-                // stretches the cycle beyond one second.
-                bool conexionResult = verificarConexionInternet();
-                bsnSincronizar bsnSincronizar = new bsnSincronizar();
-                bool pendiente = bsnSincronizar.informacionPendientePorSubirJurisdiccion();
-                if (conexionResult)
+                try
                 {
-                    // The setter raises PropertyChanged from this worker thread; bindings to a
-                    // scalar property are marshalled by WPF.
-                    viewModelBase.onConection = pendiente ? "3" : "1";
+                    // Each pass makes one HTTP request and one database query, so a slow network
+                    // stretches the cycle beyond one second.
+                    bool conexionResult = verificarConexionInternet();
+                    bsnSincronizar bsnSincronizar = new bsnSincronizar();
+                    bool pendiente = bsnSincronizar.informacionPendientePorSubirJurisdiccion();
+                    if (conexionResult)
+                    {
+                        // The setter raises PropertyChanged from this worker thread; bindings to a
+                        // scalar property are marshalled by WPF.
+                        viewModelBase.onConection = pendiente ? "3" : "1";
+                    }
+                    else
+                    {
+                        viewModelBase.onConection = pendiente ? "4" : "2";
+                    }
                 }
-                else
+                catch (Exception ex)
                 {
-                    viewModelBase.onConection = pendiente ? "4" : "2";
+                    ex.Message.ToString();
                 }
                 Thread.Sleep(1000);
             }
@@ -236,8 +243,8 @@ namespace wpf_DORTANOR_escolar
             // Limpiar el buffer
             this.mensaje.Clear();
             bsnSincronizar bsnSincronizar = new bsnSincronizar();
-            // Both branches build the same summary text, so pending data left after the sync does
-            // not change the message.
+            // Data still pending after the sync is reported, so a failed upload is not shown as a
+            // success.
             if (!bsnSincronizar.informacionPendientePorSubirJurisdiccion())
             {
                 this.mensaje.Append("Se realizó exitosamente el proceso de sincronización, con el siguiente resultado: \n");
@@ -247,10 +254,11 @@ namespace wpf_DORTANOR_escolar
             }
             else
             {
-                this.mensaje.Append("Se realizó exitosamente el proceso de sincronización, con el siguiente resultado: \n");
+                this.mensaje.Append("El proceso de sincronización terminó, pero aún queda información pendiente por subir, con el siguiente resultado: \n");
                 this.mensaje.Append("\n - Se subió información de ").Append(s.niñosEnviados).Append(" niños.");
                 this.mensaje.Append("\n - Se subió información de ").Append(s.tutorEnviados).Append(" tutores.");
                 this.mensaje.Append("\n - Se realizó la descarga de información de ").Append(s.descargaNiños).Append(" niños.");
+                this.mensaje.Append("\n - Por favor vuelve a sincronizar.");
             }
             // An avance above 80 switches the label to the download stage before the result dialog
             // opens.
@@ -275,6 +283,7 @@ namespace wpf_DORTANOR_escolar
             s.resultadosEnviados = 0;
             s.descargaNiños = 0;
             Sincronizacion.reset();
+            s = Sincronizacion.objSincronizacion();
 
             // Setting this only after the dialog closes keeps the progress bar animating and the
             // buttons disabled until the user confirms.
@@ -428,8 +437,8 @@ namespace wpf_DORTANOR_escolar
             {
                 GeneraRespaldo generaRespaldo = GeneraRespaldo.getInstance();
                 int respuesta = generaRespaldo.generaRespaldoBD();
-                // Only return codes 0 (created) and 1 (a backup already exists at the chosen path)
-                // show a message; any other value or exception passes silently.
+                // Return codes 0 (created) and 1 (a backup already exists at the chosen path) show
+                // a message, and so does a failed copy; a cancelled dialog passes silently.
                 switch (respuesta)
                 {
                     case 0:
@@ -451,7 +460,11 @@ namespace wpf_DORTANOR_escolar
             }
             catch (Exception ex)
             {
-                ex.Message.ToString();
+                MensajePersonalizado mensajeError = MensajePersonalizado.getInstance();
+                mensajeError.titulo = "Respaldo no generado de la base de datos de DORTANOR Escolares";
+                mensajeError.operador.Append("No se pudo generar el respaldo de la base de datos. ").Append(ex.Message);
+                mensajeError.perfil = "Para el responsable jurisdiccional de DORTANOR Escolares";
+                this.mostrarMessageBoxPersonalizado();
             }
         }
 
