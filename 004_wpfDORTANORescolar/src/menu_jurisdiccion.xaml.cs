@@ -112,7 +112,8 @@ namespace wpf_DORTANOR_escolar
         {
             while (!ventanaCerrada)
             {
-                
+                try
+                {
                     // This blocks on an HTTP request. One cycle therefore lasts one second plus
                     // however long the connectivity check takes, which can be longer when offline.
                     bool validaConexion = verificarConexionInternet();
@@ -128,12 +129,14 @@ namespace wpf_DORTANOR_escolar
                     {
                         viewModelBase.onConection_ = infPend ? "4" : "2";
                     }
-
-
-                    // The pause keeps the database and the network from being queried
-                    // continuously.
-                    Thread.Sleep(1000);
-                
+                }
+                catch (Exception ex)
+                {
+                    ex.Message.ToString();
+                }
+                // The pause keeps the database and the network from being queried
+                // continuously.
+                Thread.Sleep(1000);
             }
         }
 
@@ -157,7 +160,8 @@ namespace wpf_DORTANOR_escolar
         {
             while (!ventanaCerrada)
             {
-                
+                try
+                {
                     bool validaConexion = verificarConexionInternet();
                     bsnSincronizar bsn = new bsnSincronizar();
 
@@ -171,10 +175,12 @@ namespace wpf_DORTANOR_escolar
                     {
                         viewModelBase.onConection = infPend ? "4" : "2";
                     }
-
-
-                    Thread.Sleep(1000);
-               
+                }
+                catch (Exception ex)
+                {
+                    ex.Message.ToString();
+                }
+                Thread.Sleep(1000);
             }
         }
 
@@ -339,13 +345,14 @@ namespace wpf_DORTANOR_escolar
             }
             else
             {
-                mensaje.Append("Se realizó exitosamente el proceso de sincronización, con el siguiente resultado: \n");
+                mensaje.Append("El proceso de sincronización terminó, pero aún queda información pendiente por subir, con el siguiente resultado: \n");
 
                 mensaje.Append("\n - Se subió información de ").Append(s.niñosEnviados.ToString()).Append(" niños.");
 
                 mensaje.Append("\n - Se subió información de ").Append(s.tutorEnviados.ToString()).Append(" tutores.");
                 
                 mensaje.Append("\n - Se realizó la descarga de información de ").Append(s.descargaNiños.ToString()).Append(" niños.");
+                mensaje.Append("\n - Por favor vuelve a sincronizar.");
             }
             
 
@@ -373,6 +380,7 @@ namespace wpf_DORTANOR_escolar
             s.resultadosEnviados = 0;
             s.descargaNiños = 0;
             Sincronizacion.reset();
+            s = Sincronizacion.objSincronizacion();
             // This is set last, so the buttons are re-enabled only after the summary has been
             // dismissed and the counters cleared.
             IsCanceled = true;
@@ -625,8 +633,9 @@ namespace wpf_DORTANOR_escolar
                 try
                 {
                     GeneraRespaldo generaRespaldoBD = GeneraRespaldo.getInstance();
-                    // Only 0 (backup written) and 1 (a backup already exists at the chosen path)
-                    // produce a message. Any other result, or an exception, closes silently.
+                    // 0 (backup written) and 1 (a backup already exists at the chosen path)
+                    // produce a message, and so does a failed copy. A cancelled dialog closes
+                    // silently.
                     int result = generaRespaldoBD.generaRespaldoBD();
                     switch (result)
                     {
@@ -649,7 +658,11 @@ namespace wpf_DORTANOR_escolar
                 }
                 catch (Exception ex)
                 {
-                    ex.Message.ToString();
+                    MensajePersonalizado mp3 = MensajePersonalizado.getInstance();
+                    mp3.titulo = "Respaldo no generado de la base de datos de DORTANOR Escolares";
+                    mp3.operador.Append("No se pudo generar el respaldo de la base de datos. ").Append(ex.Message);
+                    mp3.perfil = "Para el responsable jurisdiccional de DORTANOR Escolares";
+                    mostrarMessageBoxPersonalizado();
                 }
 
             }
@@ -839,7 +852,11 @@ namespace wpf_DORTANOR_escolar
                 }
                 catch (Exception ex)
                 {
-                    ex.Message.ToString();
+                    MensajePersonalizado mp3 = MensajePersonalizado.getInstance();
+                    mp3.titulo = "Respaldo no generado de la base de datos de DORTANOR Escolares";
+                    mp3.operador.Append("No se pudo generar el respaldo de la base de datos. ").Append(ex.Message);
+                    mp3.perfil = "Para el Coordinador de Brigada";
+                    mostrarMessageBoxPersonalizado();
                 }
 
             }
@@ -933,10 +950,10 @@ namespace wpf_DORTANOR_escolar
             }
             else
             {
-                mensaje.Append("Se realizó exitosamente el proceso de sincronización, con el siguiente resultado: \n");
+                mensaje.Append("El proceso de sincronización terminó, pero aún queda información pendiente por subir, con el siguiente resultado: \n");
 
                 mensaje.Append("\n - Se subió información de ").Append(s.brigadistaEnviados.ToString()).Append(" brigadistas y/o brigadas.");
- 
+                mensaje.Append("\n - Por favor vuelve a sincronizar.");
             }
             
 
@@ -959,6 +976,7 @@ namespace wpf_DORTANOR_escolar
             s.resultadosTotal = 0;
             s.resultadosEnviados = 0;
             Sincronizacion.reset();
+            s = Sincronizacion.objSincronizacion();
             // This is set last so the brigade buttons come back only after the summary is closed
             // and the counters are cleared.
             IsCanceled = true;
