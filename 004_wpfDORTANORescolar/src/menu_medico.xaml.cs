@@ -77,24 +77,31 @@ namespace wpf_DORTANOR_escolar
         {
             while (!ventanaCerrada)
             {
-                bool conectado = verificarConexionInternet();
-                // A new bsnSincronizar is built on every pass, so each check sees the current
-                // pending state.
-                bool pendientePorSubir = new bsnSincronizar().informacionPendientePorSubirCapturista();
+                try
+                {
+                    bool conectado = verificarConexionInternet();
+                    // A new bsnSincronizar is built on every pass, so each check sees the current
+                    // pending state.
+                    bool pendientePorSubir = new bsnSincronizar().informacionPendientePorSubirCapturista();
 
-                if (conectado)
-                {
-                    if (pendientePorSubir)
-                        viewModelBase.onConection = "3";
+                    if (conectado)
+                    {
+                        if (pendientePorSubir)
+                            viewModelBase.onConection = "3";
+                        else
+                            viewModelBase.onConection = "1";
+                    }
                     else
-                        viewModelBase.onConection = "1";
+                    {
+                        if (pendientePorSubir)
+                            viewModelBase.onConection = "4";
+                        else
+                            viewModelBase.onConection = "2";
+                    }
                 }
-                else
+                catch (Exception ex)
                 {
-                    if (pendientePorSubir)
-                        viewModelBase.onConection = "4";
-                    else
-                        viewModelBase.onConection = "2";
+                    ex.Message.ToString();
                 }
                 // Each pass costs one HTTP request plus a pending-data query, so this pause sets
                 // the polling rate.
@@ -181,8 +188,7 @@ namespace wpf_DORTANOR_escolar
             {
                 GeneraRespaldo respaldo = GeneraRespaldo.getInstance();
                 // 0 means the backup was written and 1 means one already exists at the chosen
-                // path. Any other value shows no message, and exceptions are caught below without
-                // any feedback.
+                // path. A cancelled dialog shows no message; a failed copy is reported below.
                 int opc = respaldo.generaRespaldoBD();
                 switch (opc)
                 {
@@ -208,7 +214,11 @@ namespace wpf_DORTANOR_escolar
             }
             catch (Exception ex)
             {
-                String msj = ex.Message.ToString();
+                MensajePersonalizado m2 = MensajePersonalizado.getInstance();
+                m2.titulo = "Respaldo no generado de la base de datos de DORTANOR Escolares";
+                m2.operador.Append("No se pudo generar el respaldo de la base de datos. ").Append(ex.Message);
+                m2.perfil = "Brigadista/Capturista";
+                mostrarMessageBoxPersonalizado();
             }
         }
 
