@@ -100,20 +100,27 @@ namespace wpf_DORTANOR_escolar
             // This loop polls once a second until the window is closed.
             while (!ventanaCerrada)
             {
-                bool conneccion = verificarConexionInternet();
-                // True means local changes are still waiting to go up to the cloud; false means
-                // everything has been uploaded.
-                bool sinCambios = new bsnSincronizar().informacionPendientePorSubirUM();//verifica que toda la información haya sido subida al servidor =false o con cambios pendientes de subir a la nube = true
+                try
+                {
+                    bool conneccion = verificarConexionInternet();
+                    // True means local changes are still waiting to go up to the cloud; false means
+                    // everything has been uploaded.
+                    bool sinCambios = new bsnSincronizar().informacionPendientePorSubirUM();//verifica que toda la información haya sido subida al servidor =false o con cambios pendientes de subir a la nube = true
 
-                if (conneccion == true)
-                {
-                    // onConection codes: online with pending changes gives "3", online with
-                    // nothing pending gives "1". Offline gives "4" or "2" the same way.
-                    viewModelBase.onConection = (sinCambios == true) ? "3" : "1";
+                    if (conneccion == true)
+                    {
+                        // onConection codes: online with pending changes gives "3", online with
+                        // nothing pending gives "1". Offline gives "4" or "2" the same way.
+                        viewModelBase.onConection = (sinCambios == true) ? "3" : "1";
+                    }
+                    else
+                    {
+                        viewModelBase.onConection = (sinCambios == true) ? "4" : "2";
+                    }
                 }
-                else
+                catch (Exception ex)
                 {
-                    viewModelBase.onConection = (sinCambios == true) ? "4" : "2";
+                    ex.Message.ToString();
                 }
                 System.Threading.Thread.Sleep(1000);
 
@@ -298,9 +305,10 @@ namespace wpf_DORTANOR_escolar
             }
             else
             {
-                mensaje.Append("Se realizó exitosamente el proceso de sincronización, con el siguiente resultado: \n");
+                mensaje.Append("El proceso de sincronización terminó, pero aún queda información pendiente por subir, con el siguiente resultado: \n");
                 mensaje.Append("\n - Se subió información de ").Append(s.valoracionEnviadosSeguimiento.ToString()).Append(" valoraciones realizadas en la unidad de salud.");
                 mensaje.Append("\n - Se realizó la descarga de información de ").Append(s.descargaValoracionSeguimiento.ToString()).Append(" valoraciones.");
+                mensaje.Append("\n - Por favor vuelve a sincronizar.");
             }
             s.avance = 100;
             
@@ -325,6 +333,7 @@ namespace wpf_DORTANOR_escolar
             s.valoracionTotalSeguimiento = 0;
             s.descargaValoracionSeguimiento = 0;
             Sincronizacion.reset();
+            s = Sincronizacion.objSincronizacion();
             // Setting this last is what lets DoLongRunningProcess leave its loop, turn the buttons
             // back on and hide the bar.
             IsCanceled = true;
