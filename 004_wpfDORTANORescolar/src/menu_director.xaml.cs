@@ -124,8 +124,8 @@ namespace wpf_DORTANOR_escolar {
             MensajePersonalizado.reset();
             try {
                 GeneraRespaldo respaldo = GeneraRespaldo.getInstance();
-                // Only result codes 0 and 1 produce a message; any other value closes silently, as
-                // does any exception.
+                // Result codes 0 and 1 produce a message, and so does a failed copy; a cancelled
+                // dialog closes silently.
                 switch (respaldo.generaRespaldoBD()) {
                 case 0:
                     MensajePersonalizado mensajeExito = MensajePersonalizado.getInstance();
@@ -143,7 +143,11 @@ namespace wpf_DORTANOR_escolar {
                     break;
                 }
             } catch (Exception ex) {
-                ex.Message.ToString();
+                MensajePersonalizado mensajeError = MensajePersonalizado.getInstance();
+                mensajeError.titulo = "Respaldo no generado de la base de datos de DORTANOR Escolares";
+                mensajeError.operador.Append("No se pudo generar el respaldo de la base de datos. ").Append(ex.Message);
+                mensajeError.perfil = "Para el Coordinador de Brigada";
+                mostrarMessageBoxPersonalizado();
             }
         }
         
@@ -225,8 +229,9 @@ namespace wpf_DORTANOR_escolar {
                     mensaje.Append("Se realizó exitosamente el proceso de sincronización, con el siguiente resultado: \n");
                     mensaje.Append("\n - Se subió información de ").Append(s.brigadistaEnviados.ToString()).Append(" brigadistas y/o brigadas.");
                 } else {
-                    mensaje.Append("Se realizó exitosamente el proceso de sincronización, con el siguiente resultado: \n");
+                    mensaje.Append("El proceso de sincronización terminó, pero aún queda información pendiente por subir, con el siguiente resultado: \n");
                     mensaje.Append("\n - Se subió información de ").Append(s.brigadistaEnviados.ToString()).Append(" brigadistas y/o brigadas.");
+                    mensaje.Append("\n - Por favor vuelve a sincronizar.");
                 }
                 // avance is set to 100 before the result box so the progress label shows its final
                 // stage while the user reads it.
