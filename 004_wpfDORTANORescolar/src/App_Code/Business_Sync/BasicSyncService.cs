@@ -49,10 +49,12 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
             stream.Close();
 
 
-            var response = httpRequest.GetResponse();
-
-
-            var result = new StreamReader(response.GetResponseStream()).ReadToEnd();
+            string result;
+            using (var response = httpRequest.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                result = reader.ReadToEnd();
+            }
 
             var jsonResult = JsonConvert.DeserializeObject<Ent_Response>(result);
 

@@ -818,8 +818,12 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
                 // The request stream has to be closed before GetResponse, otherwise the body is
                 // not fully sent.
                 requestStream.Close();
-                var response = httpRequest.GetResponse();
-                string responseString = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                string responseString;
+                using (var response = httpRequest.GetResponse())
+                using (var reader = new StreamReader(response.GetResponseStream()))
+                {
+                    responseString = reader.ReadToEnd();
+                }
                 Ent_Response apiResponse = JsonConvert.DeserializeObject<Ent_Response>(responseString);
 
                 // This is the second deserialization: the inner JSON string becomes the list of
@@ -1043,8 +1047,12 @@ namespace wpf_DORTANOR_escolar.App_Code.Business_Sync
                 var requestStream = httpRequest.GetRequestStream();
                 requestStream.Write(data, 0, data.Length);
                 requestStream.Close();
-                var response = httpRequest.GetResponse();
-                string responseString = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                string responseString;
+                using (var response = httpRequest.GetResponse())
+                using (var reader = new StreamReader(response.GetResponseStream()))
+                {
+                    responseString = reader.ReadToEnd();
+                }
                 Ent_Response apiResponse = JsonConvert.DeserializeObject<Ent_Response>(responseString);
                 list = JsonConvert.DeserializeObject<List<Ent_ActivacionDsipositivo>>(apiResponse.response);
 
