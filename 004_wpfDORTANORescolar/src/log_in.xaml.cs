@@ -9,6 +9,7 @@ using System.Windows.Interop;
 using wpf_DORTANOR_escolar.App_Code;
 using wpf_DORTANOR_escolar.App_Code.Business;
 using wpf_DORTANOR_escolar.App_Code.Conexiones;
+using globalAlta;
 
 namespace wpf_DORTANOR_escolar
 {
@@ -255,7 +256,7 @@ namespace wpf_DORTANOR_escolar
                                         int cveRol = Int32.Parse(dtUsuario.Rows[0]["cveRol"].ToString());
                                         esc.cveOperador = dtUsuario.Rows[0]["cveOperador"].ToString();
                                         esc.nombreUsuario = dtUsuario.Rows[0]["nombreUsuario"].ToString();
-                                        if (cveRol == 5)
+                                        if (cveRol == (int)tBrigadista.capturista)
                                         { //Medico
                                             esc.esUsuarioGenerico = false;
                                             esc.esDirector = false;

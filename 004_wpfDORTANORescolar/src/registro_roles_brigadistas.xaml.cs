@@ -7,6 +7,7 @@ using wpf_DORTANOR_escolar.App_Code.Entidades;
 using System.Runtime.InteropServices;
 using System.Windows.Interop;
 using wpf_DORTANOR_escolar.App_Code.Business;
+using globalAlta;
 
 namespace wpf_DORTANOR_escolar
 {
@@ -109,11 +110,11 @@ namespace wpf_DORTANOR_escolar
             string opcion = "Seleccione Rol...";
             int perfilRol;
             Int32.TryParse(v, out perfilRol);
-            if (perfilRol == 5)
+            if (perfilRol == (int)tBrigadista.capturista)
             {
                 opcion = "Capturista";
             }
-            else if (perfilRol == 6)
+            else if (perfilRol == (int)tBrigadista.otro)
             {
                 opcion = "Brigadista otro";
             }
@@ -226,11 +227,11 @@ namespace wpf_DORTANOR_escolar
                     new bsnBrigadista().actualizarCorreoElectronicoBrigadista(b);
                     // Going from 5 to 6 updates the role and then revokes capture access. Staying
                     // at 5 resends the stored credentials.
-                    if (perfilRol == 5)
+                    if (perfilRol == (int)tBrigadista.capturista)
                     {
                         if (rol_sel == "Brigadista otro")
                         {
-                            new bsnBrigadista().actualizarRolBrigadista(b, 6);
+                            new bsnBrigadista().actualizarRolBrigadista(b, (int)tBrigadista.otro);
                             new bsnBrigadista().bajaBrigadistaRolCapturista(b);
                             MensajePersonalizado mensaje = MensajePersonalizado.getInstance();
                             mensaje.titulo = "Baja del brigadista";
@@ -251,11 +252,11 @@ namespace wpf_DORTANOR_escolar
                             mostrarMessageBoxPersonalizado();
                         }
                     }
-                    else if (perfilRol == 6)
+                    else if (perfilRol == (int)tBrigadista.otro)
                     {
                         if (rol_sel == "Capturista")
                         {
-                            new bsnBrigadista().actualizarRolBrigadista(b, 5);
+                            new bsnBrigadista().actualizarRolBrigadista(b, (int)tBrigadista.capturista);
                             Brigadista_Roles br = new Brigadista_Roles();
                             br.usuario = b.usuario;
                             br.contrasena = b.contrasena;
@@ -340,11 +341,11 @@ namespace wpf_DORTANOR_escolar
             
             if (perfil == "Capturista")
             {
-                perfilID = 5;
+                perfilID = (int)tBrigadista.capturista;
             }
             else if (perfil == "Brigadista otro")
             {
-                perfilID = 6;
+                perfilID = (int)tBrigadista.otro;
             }
             
             return perfilID;
