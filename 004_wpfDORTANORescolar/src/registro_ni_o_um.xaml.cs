@@ -445,24 +445,24 @@ namespace wpf_DORTANOR_escolar
                     }
 
                     // Slash, hyphen, dot and any remaining Ñ all become X before the key is built.
-                    String a1 = paterno.Replace('/', 'X');
-                    String a2 = a1.Replace('-', 'X');
-                    String a3 = a2.Replace('.', 'X');
-                    String a4 = a3.Replace("Ñ", "X");
+                    String pAux1 = paterno.Replace('/', 'X');
+                    String pAux2 = pAux1.Replace('-', 'X');
+                    String pAux3 = pAux2.Replace('.', 'X');
+                    String pAux4 = pAux3.Replace("Ñ", "X");
 
-                    String b1 = materno.Replace('/', 'X');
-                    String b2 = b1.Replace('-', 'X');
-                    String b3 = b2.Replace('.', 'X');
-                    String b4 = b3.Replace("Ñ", "X");
+                    String mAux1 = materno.Replace('/', 'X');
+                    String mAux2 = mAux1.Replace('-', 'X');
+                    String mAux3 = mAux2.Replace('.', 'X');
+                    String mAux4 = mAux3.Replace("Ñ", "X");
                     // A maternal surname of just "X" (the placeholder set by txtMaterno_LostFocus
                     // for an empty field) is doubled to "XX".
-                    if (b4 == "X")
-                        b4 += "X";
+                    if (mAux4 == "X")
+                        mAux4 += "X";
 
-                    String c1 = nombre.Replace('/', 'X');
-                    String c2 = c1.Replace('-', 'X');
-                    String c3 = c2.Replace(".", "X");
-                    String c4 = c3.Replace("Ñ", "X");
+                    String nAux1 = nombre.Replace('/', 'X');
+                    String nAux2 = nAux1.Replace('-', 'X');
+                    String nAux3 = nAux2.Replace(".", "X");
+                    String nAux4 = nAux3.Replace("Ñ", "X");
 
                     // Requires at least one sex button to be checked. Inside this guard,
                     // generaSexo never returns "X".
@@ -470,11 +470,11 @@ namespace wpf_DORTANOR_escolar
                     {
                         // Only an exact "MARIA" or "JOSE" left after prefix removal becomes "XX".
                         // Compound names pass unchanged.
-                        c4 = c4.ToUpper() == "MARIA" || c4.ToUpper() == "JOSE" ? "XX" : c4;
+                        nAux4 = nAux4.ToUpper() == "MARIA" || nAux4.ToUpper() == "JOSE" ? "XX" : nAux4;
                         // The "/" in "yy/MM/dd" is the culture's date separator placeholder, not a
                         // literal slash. Example: 07/03/2012 passes as "12/03/07" under a
                         // slash-separated culture.
-                        curp = new bsnNiño().construyeCURP(a4, b4, c4, DateTime.Parse(dPFecNacimiento.Text).ToString("yy/MM/dd"), generaSexo(), generaClaveEntidad(cmbEntidad.SelectedValue.ToString()));
+                        curp = new bsnNiño().construyeCURP(pAux4, mAux4, nAux4, DateTime.Parse(dPFecNacimiento.Text).ToString("yy/MM/dd"), generaSexo(), generaClaveEntidad(cmbEntidad.SelectedValue.ToString()));
 
                         //Caso especial: segundo carácter del apellido paterno es '/'
                         if (txtPaterno.Text.Substring(1, 1) == "/")
@@ -487,7 +487,7 @@ namespace wpf_DORTANOR_escolar
                         }
 
                         // Caso apellido paterno sin vocales después de la primera letra
-                        string nombreSinPrimerCaracter = a4.Substring(1, a4.Length - 1);
+                        string nombreSinPrimerCaracter = pAux4.Substring(1, pAux4.Length - 1);
                         int encuentra = 0;
 
                         for (int ind_nom = 0; ind_nom < nombreSinPrimerCaracter.Length; ind_nom++)
@@ -512,8 +512,8 @@ namespace wpf_DORTANOR_escolar
 
                         //Validación de palabras inconvenientes
                         string PI = new PalabrasIncovenientes().obtenerPalabraSustituida(txtPaterno.Text.Substring(0, 2) + txtMaterno.Text.Substring(0, 1) + txtNombre.Text.Substring(0, 1));
-                        // The lookup key uses the raw field text, not the adjusted a4/b4/c4. A
-                        // non-empty substitute replaces the first four characters of the key.
+                        // The lookup key uses the raw field text, not the adjusted pAux4/mAux4/nAux4.
+                        // A non-empty substitute replaces the first four characters of the key.
                         if (!string.IsNullOrEmpty(PI))
                         {
                             curp = PI + curp.Substring(4, curp.Length - 4);
@@ -524,7 +524,7 @@ namespace wpf_DORTANOR_escolar
                         {
                             // Any key longer than 18 characters is rebuilt to exactly 18
                             // characters.
-                            curp = verificaErrorCURP(curp, a4, b4, c4);
+                            curp = verificaErrorCURP(curp, pAux4, mAux4, nAux4);
                         }
                     }
                 }
