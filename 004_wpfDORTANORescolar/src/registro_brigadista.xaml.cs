@@ -455,14 +455,14 @@ namespace wpf_DORTANOR_escolar
                             req.Method = "POST";
                             req.ContentType = "application/json";
                             
-                            string stPage7;
-                            using (WebResponse wr3_ = req.GetResponse())
-                            using (System.IO.StreamReader sr3_ = new System.IO.StreamReader(wr3_.GetResponseStream()))
+                            string respuestaJson;
+                            using (WebResponse respuesta = req.GetResponse())
+                            using (System.IO.StreamReader lector = new System.IO.StreamReader(respuesta.GetResponseStream()))
                             {
-                                stPage7 = sr3_.ReadToEnd();
+                                respuestaJson = lector.ReadToEnd();
                             }
                             
-                            Brigadista_JSON  bri = JsonConvert.DeserializeObject<Brigadista_JSON>(stPage7);
+                            Brigadista_JSON  bri = JsonConvert.DeserializeObject<Brigadista_JSON>(respuestaJson);
                             MensajePersonalizado mp = MensajePersonalizado.getInstance();
                             mp.perfil = "Para el Coordinador de Brigada";
                             // Status 200 marks the volunteer as known to the service, looks up the
