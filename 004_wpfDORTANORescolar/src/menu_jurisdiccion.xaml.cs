@@ -144,10 +144,10 @@ namespace wpf_DORTANOR_escolar
         {
            
             App_Code.Business.bsnEscuela n = new App_Code.Business.bsnEscuela();
-            DataTable dtNiños = n.obtenerPerfilesJurisdiccion();
+            DataTable dtPerfiles = n.obtenerPerfilesJurisdiccion();
 
             
-            cmbPerfil.ItemsSource = dtNiños.DefaultView;
+            cmbPerfil.ItemsSource = dtPerfiles.DefaultView;
             cmbPerfil.DisplayMemberPath = "descripcion";
             cmbPerfil.SelectedValuePath = "cveRol";
         }
@@ -188,10 +188,10 @@ namespace wpf_DORTANOR_escolar
         {
             
             bsnEscuela n = new bsnEscuela();
-            DataTable dtNiños = n.obtenerEscuelasPorJurisdiccion();
+            DataTable dtEscuelas = n.obtenerEscuelasPorJurisdiccion();
 
             
-            cmbEscuela.ItemsSource = dtNiños.DefaultView;
+            cmbEscuela.ItemsSource = dtEscuelas.DefaultView;
             cmbEscuela.DisplayMemberPath = "nombre_escuela";
             cmbEscuela.SelectedValuePath = "cveEscuela";
         }
