@@ -82,7 +82,7 @@ namespace wpf_DORTANOR_escolar.Reportes
                     rptRepResultados.LocalReport.DataSources.Add(reportDataSource);
                     rptRepResultados.LocalReport.DataSources.Add(reportDataSource2);
 
-                    // Here "0" selects the niño layout, which is the reverse of the _um window.
+                    // "0" selects the niño layout, as in the _um window.
                     if (myDT.Rows[0]["cveSexo"].ToString() == "0")
                     {
                         rptRepResultados.LocalReport.ReportEmbeddedResource = "wpf_DORTANOR_escolar.Reportes.reporte_resultados_niño.rdlc";
@@ -190,7 +190,7 @@ namespace wpf_DORTANOR_escolar.Reportes
 
                 servidor.Port = 587;
                 servidor.UseDefaultCredentials = false;
-                servidor.Credentials = new NetworkCredential("MIDOESCOLARES@correo-escolar.example", "SMTP_PASSWORD");
+                servidor.Credentials = new NetworkCredential("MIDOESCOLARES@correo-escolar.example", App_Code.Conexiones.variablesGlobales.contrasenaCorreoResultados);
                 servidor.EnableSsl = true;
                 servidor.Send(mensaje);
 

@@ -90,15 +90,14 @@ namespace wpf_DORTANOR_escolar.Reportes
                     rptRepResultados.LocalReport.DataSources.Add(reportDataSource);
                     rptRepResultados.LocalReport.DataSources.Add(reportDataSource2);
 
-                    // In this window cveSexo "0" selects the niña layout; the other window maps
-                    // "0" to the niño layout.
+                    // cveSexo "0" selects the niño layout, as in the other window.
                     if (myDT.Rows[0]["cveSexo"].ToString() == "0")
                     {
-                        rptRepResultados.LocalReport.ReportEmbeddedResource = "wpf_DORTANOR_escolar.Reportes.reporte_resultados_niña_um.rdlc";
+                        rptRepResultados.LocalReport.ReportEmbeddedResource = "wpf_DORTANOR_escolar.Reportes.reporte_resultados_niño_um.rdlc";
                     }
                     else
                     {
-                        rptRepResultados.LocalReport.ReportEmbeddedResource = "wpf_DORTANOR_escolar.Reportes.reporte_resultados_niño_um.rdlc";
+                        rptRepResultados.LocalReport.ReportEmbeddedResource = "wpf_DORTANOR_escolar.Reportes.reporte_resultados_niña_um.rdlc";
                     }
 
                     // The display name also seeds the default file name when the user exports from
@@ -243,7 +242,7 @@ namespace wpf_DORTANOR_escolar.Reportes
                 // Port 587 is used with EnableSsl, which means SMTP with STARTTLS.
                 servidor.Port = 587;
                 servidor.UseDefaultCredentials = false;
-                servidor.Credentials = new NetworkCredential("MIDOESCOLARES@correo-escolar.example", "SMTP_PASSWORD");
+                servidor.Credentials = new NetworkCredential("MIDOESCOLARES@correo-escolar.example", App_Code.Conexiones.variablesGlobales.contrasenaCorreoResultados);
                 servidor.EnableSsl = true;
                 servidor.Send(mensaje);
 

@@ -13,6 +13,7 @@ namespace wpf_DORTANOR_escolar.App_Code.Conexiones
         public static readonly string contrasenaUnidadSalud = ConfigurationManager.AppSettings["contrasenaUnidadSalud"];
         public static readonly string servidorCorreo = ConfigurationManager.AppSettings["servidorCorreo"];
         public static readonly string contrasenaCorreo = ConfigurationManager.AppSettings["contrasenaCorreo"];
+        public static readonly string contrasenaCorreoResultados = ConfigurationManager.AppSettings["contrasenaCorreoResultados"];
 
         public static readonly string wsRegDispJurisdiccion=  produccion+"activaciones/activarJurisdiccion";
         public static readonly string wsRegAcceso = produccion + "acceso/insertarAcceso";
