@@ -90,6 +90,14 @@ namespace wpf_DORTANOR_escolar
                             menu_medico medico = new menu_medico();
                             medico.ShowDialog();
                         } //HASTA AQUÍ VA EL MANEJO DE USUARIOS ROL MÉDICO
+                        else {
+                            MensajePersonalizado msj2 = MensajePersonalizado.getInstance();
+                            msj2.operador.Append("Ha ingresado con un usuario que no tiene el rol de capturista. Por favor contacte a su director de la Escuela.");
+                            msj2.titulo = "Acceso inválido";
+                            msj2.perfil = "Para el Usuario";
+                            mostrarMessageBoxPersonalizado();
+                            Hide();
+                        }
                     } else {
                         MensajePersonalizado msj2 = MensajePersonalizado.getInstance();
                         msj2.operador.Append("Ha ingresado una contraseña incorrecta. Por favor intenta de nuevo.");

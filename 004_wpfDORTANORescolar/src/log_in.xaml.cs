@@ -266,7 +266,17 @@ namespace wpf_DORTANOR_escolar
                                             menu_medico m = new menu_medico();
                                             m.ShowDialog();
                                         }
-                                        
+                                        else
+                                        {
+                                            MensajePersonalizado me = MensajePersonalizado.getInstance();
+                                            me.operador.Append("Ha ingresado con un usuario que no tiene el rol de capturista. Por favor contacte a su director de la Escuela.");
+                                            me.titulo = "Acceso inválido";
+                                            me.perfil = "Para el Usuario";
+                                            mostrarMessageBoxPersonalizado();
+                                            this.pswContrasena.Clear();
+                                            this.pswContrasena.Focus();
+                                            return;
+                                        }
                                     }
                                     else
                                     {
