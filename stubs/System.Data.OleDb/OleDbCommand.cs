@@ -89,6 +89,7 @@ namespace System.Data.OleDb
         readonly List<OleDbParameter> _items = new List<OleDbParameter>();
 
         public OleDbParameter Add(OleDbParameter value) { Add((object)value); return value; }
+        public OleDbParameter AddWithValue(string parameterName, object value) => Add(new OleDbParameter(parameterName, value));
 
         public override int Add(object value)
         {

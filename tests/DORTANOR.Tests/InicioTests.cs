@@ -1,5 +1,8 @@
+using System.Data.OleDb;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Capa_de_datos;
 using wpf_DORTANOR_escolar.App_Code.Business;
 using Xunit;
 
@@ -30,6 +33,18 @@ namespace DORTANOR.Tests
             Assert.NotEmpty(vistas);
             foreach (string vista in vistas)
                 bd.Consulta("SELECT * FROM " + vista);
+        }
+
+        [Fact]
+        public void LosLectoresDeDataConexionAbrenLaBaseJet()
+        {
+            // The Jet string carries a Provider keyword: both readers open it through OleDb.
+            using (OleDbDataReader dr = new DataConexion().TraeDatosQueryDataReader("SELECT descripcion FROM CEntidad WHERE cveEntidad = 1"))
+                Assert.True(dr.Read() && dr.GetString(0) == "Aguascalientes");
+            OleDbDataReader lector = null;
+            new DataConexion().EjecutarParameterDr("SELECT descripcion FROM CEntidad WHERE cveEntidad = @cveEntidad", new[] { new SqlParameter("@cveEntidad", 2) }, ref lector);
+            Assert.True(lector.Read() && lector.GetString(0) == "Baja California");
+            lector.Close();
         }
     }
 }

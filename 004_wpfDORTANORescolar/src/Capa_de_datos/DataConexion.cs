@@ -57,14 +57,14 @@ namespace Capa_de_datos
         /// The returned reader owns the connection through CloseConnection; the caller must close
         /// the reader to release it. On failure it returns null.
         /// </summary>
-        public SqlDataReader TraeDatosQueryDataReader(string sQuery)
+        public OleDbDataReader TraeDatosQueryDataReader(string sQuery)
         {
-            SqlConnection con = new SqlConnection(oldbCon);
+            OleDbConnection con = new OleDbConnection(oldbCon);
             try
             {
-                SqlCommand cmd = new SqlCommand(sQuery, con);
+                OleDbCommand cmd = new OleDbCommand(sQuery, con);
                 con.Open();
-                SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                OleDbDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 return dr;
             }
             catch
@@ -183,22 +183,22 @@ namespace Capa_de_datos
         /// The reader is handed back through the ref argument and keeps the connection open;
         /// without CloseConnection, closing the reader leaves the connection open.
         /// </summary>
-        public void EjecutarParameterDr(string sQuery, SqlParameter[] Parameters, ref SqlDataReader LocalReader)
+        public void EjecutarParameterDr(string sQuery, SqlParameter[] Parameters, ref OleDbDataReader LocalReader)
         {
 
-            SqlConnection sqlCon = new SqlConnection(oldbCon);
+            OleDbConnection sqlCon = new OleDbConnection(oldbCon);
 
             try
             {
                 sqlCon.Open();
-                SqlCommand cmd = new SqlCommand(sQuery, sqlCon);
+                OleDbCommand cmd = new OleDbCommand(sQuery, sqlCon);
                 cmd.CommandType = CommandType.StoredProcedure;
 
                 // Aniadimos los parametros a la consulta
 
                 foreach (SqlParameter parameter in Parameters)
                 {
-                    cmd.Parameters.Add(parameter);
+                    cmd.Parameters.AddWithValue(parameter.ParameterName, parameter.Value);
                 }
 
                 // Ejecutamos
