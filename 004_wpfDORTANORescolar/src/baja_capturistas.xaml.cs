@@ -305,7 +305,7 @@ namespace wpf_DORTANOR_escolar
                     // the record to the operator.
                     Brigadista_Roles usuarios = new Brigadista_Roles();
                     usuarios.usuario = new bsnUsuario().generaNombreDeUsuario(obtrg);
-                    usuarios.contrasena = new bsnUsuario().generaContraseña(usuarios.usuario);
+                    usuarios.contrasena = new bsnUsuario().generaContraseña();
                     usuarios.cveProfesion = -1;
                     usuarios.pasante = -1;
                     usuarios.cveRol = obtenerCvePerfil(currentValue);

@@ -280,9 +280,7 @@ namespace wpf_DORTANOR_escolar
                 {
                     Brigadista_Roles br = new Brigadista_Roles();                    
                     br.usuario = new bsnUsuario().generaNombreDeUsuario(b);
-                    // The password is generated from the username just created, so the username
-                    // must be assigned first.
-                    br.contrasena = new bsnUsuario().generaContraseña(br.usuario);
+                    br.contrasena = new bsnUsuario().generaContraseña();
                     br.cveProfesion = -1;//llenado manual
                     br.pasante = -1;//llenado manual
                     br.cveRol = obtenerCvePerfil(rol_sel);

@@ -114,7 +114,7 @@ namespace DORTANOR.Tests
             {
                 Brigadista_Roles br = new Brigadista_Roles();
                 br.usuario = new bsnUsuario().generaNombreDeUsuario(b);
-                br.contrasena = new bsnUsuario().generaContraseña(br.usuario);
+                br.contrasena = new bsnUsuario().generaContraseña();
                 br.cveRol = rolElegido;
                 br.cveMotivoBaja = -1;
                 br.observaciones = string.Empty;
@@ -349,7 +349,8 @@ namespace DORTANOR.Tests
             Assert.Matches(new Regex(@"^ANASO\.DELAC\.[A-Z0-9]{3}$"), usuario);
             Assert.Equal("5|-1|1", string.Join("|", rol["cveRol"], rol["cveMotivoBaja"], rol["Bhabilitado"]));
             string contrasena = Descifra(rol["contrasena"].ToString());
-            Assert.Matches(new Regex("^" + Regex.Escape(usuario) + @"\.[A-Z0-9]{3}$"), contrasena);
+            // The password is ten random characters, not the known user name with a suffix.
+            Assert.Matches(new Regex(@"^[A-Z0-9]{10}$"), contrasena);
 
             // the capturista signs in with the user and password the e-mail sends
             Assert.Equal("capturista", Ingresa(usuario.ToLower(), contrasena));

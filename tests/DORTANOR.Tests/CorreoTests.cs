@@ -103,7 +103,7 @@ namespace DORTANOR.Tests
             Assert.False(new bsnBrigadista().existeBrigadistaEnRol(b));
             Brigadista_Roles br = new Brigadista_Roles();
             br.usuario = new bsnUsuario().generaNombreDeUsuario(b);
-            br.contrasena = new bsnUsuario().generaContraseña(br.usuario);
+            br.contrasena = new bsnUsuario().generaContraseña();
             br.cveProfesion = -1;
             br.pasante = -1;
             br.cveRol = rol == "Capturista" ? 5 : 6;

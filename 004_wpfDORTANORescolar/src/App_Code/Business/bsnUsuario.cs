@@ -181,27 +181,27 @@ namespace wpf_DORTANOR_escolar.App_Code.Business
 
             usuario += "." + result;
 
-            //En mayúsculas, como log_in compara la contraseña tecleada (que se genera a partir del usuario)
+            //En mayúsculas, como log_in compara el usuario tecleado
             return usuario.ToUpper();
         }
 
 
         /// <summary>
-        /// Metodo para generar la contraseña con 3 caracteres aleatorios al final del usuario y cifrada en AES (esta en PDF)
+        /// Metodo para generar la contraseña con 10 caracteres aleatorios, sin partir del usuario, y cifrada en AES
         /// </summary>
         /// <returns></returns>
-        internal string generaContraseña(string usuario)
+        internal string generaContraseña()
         {
             string contraseña = String.Empty;
 
-            //Crea los 3 caracteres aleatorios para la contraseña
+            //Crea los 10 caracteres aleatorios para la contraseña
             string chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789";
             var result = new string(
-                 Enumerable.Repeat(chars, 3)
+                 Enumerable.Repeat(chars, 10)
                            .Select(s => s[indiceAleatorio(s.Length)])
                            .ToArray());
 
-            string sinCifrado = usuario + "." + result;
+            string sinCifrado = result;
 
             byte[] BytesCifrados = Crypto.encripta_AES(Crypto.convierteStringtoStringBase64(sinCifrado), claveAES);
 
